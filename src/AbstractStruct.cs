@@ -1,0 +1,11 @@
+using UnityEngine;
+
+/// <summary>
+/// Common base for plain data records; it adds no members.
+/// </summary>
+public abstract class AbstractStruct
+{
+	protected AbstractStruct()
+	{
+	}
+}
