@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 using System;
-using SimpleJSON;
 using System.Security.Cryptography;
 
 /// <summary>
@@ -296,6 +295,7 @@ public class PlayerData
         SystemConfig.Instance.RoleLVInfo = RoleLVInfo;
         SystemConfig.Instance.curRoleID = curRoleID;
         SystemConfig.Instance.Credit = Credit;
+        SystemConfig.Instance.maxCredit = maxCredit;
 
 
         SystemConfig.Instance.PhysicalNum = PhysicalNum;

@@ -1,5 +1,4 @@
 using System;
-using GameResoucreSystem;
 using PathologicalGames;
 using UnityEngine;
 using UnityEngine.UI;

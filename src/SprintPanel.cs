@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.EventSystems;
-using Mivilia.UI;
 using DG.Tweening;
 using UnityEngine.UI;
 using EnumDataDef;

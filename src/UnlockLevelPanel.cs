@@ -225,7 +225,7 @@ public class UnlockLevelPanel : UIBoxBase
 
     private string CharCon()
     {
-        int _money = ShopSystemData.Instance.GetPrice(8);
+        int _money = (int)ShopSystemData.Instance.GetPrice(8);
         return _money.ToString();
     }
 

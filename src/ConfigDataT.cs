@@ -1,0 +1,6 @@
+/// <summary>
+/// Base of a config class T read by ConfigData.GetDataMap&lt;T&gt;.
+/// </summary>
+public abstract class ConfigDataT<T> : ConfigData where T : ConfigDataT<T>
+{
+}

@@ -1,0 +1,4 @@
+namespace Common.Tool.Message
+{
+    public delegate void CyMessageDelegate<T>(T param);
+}

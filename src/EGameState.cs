@@ -1,0 +1,7 @@
+public enum EGameState
+{
+    GSLoading,
+    GSMain,
+    GSSelect,
+    GSGame
+}

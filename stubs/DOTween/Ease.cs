@@ -1,0 +1,12 @@
+// Stand-in for DOTween's Ease enum (DG.Tweening): the eases the game names, plus OutQuad, DOTween's default.
+namespace DG.Tweening
+{
+    public enum Ease
+    {
+        OutQuad,
+        Linear,
+        InExpo,
+        OutBack,
+        InOutElastic
+    }
+}

@@ -1,0 +1,15 @@
+// Stand-in for the Unity engine's Texture (UnityEngine): base of image assets; its size in pixels (a
+// placeholder texture holds no pixels: 0 x 0).
+namespace UnityEngine
+{
+    public class Texture : Object
+    {
+        protected internal Texture()
+        {
+        }
+
+        public virtual int width { get; set; }
+
+        public virtual int height { get; set; }
+    }
+}
