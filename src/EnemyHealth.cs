@@ -33,9 +33,9 @@ public class EnemyHealth : MonoBehaviour
 
     void Update()
     {
-        // Sinking is flagged but nothing moves here, so sinkSpeed has no effect in this code.
         if (isSinking)
         {
+            transform.Translate(-Vector3.up * sinkSpeed * Time.deltaTime);
         }
     }
 

@@ -39,6 +39,12 @@ public class GameController : MonoBehaviour
         StartCoroutine(BeginRun());
     }
 
+    //离开本局时保存存档（死亡后回主界面也要留下最高分）
+    void OnDestroy()
+    {
+        DataCenter.Instance.PlayerData.SaveConfigData();
+    }
+
     IEnumerator BeginRun()
     {
         // The pools are made in the PoolsManagers' Start, so the player's model is taken one frame later.

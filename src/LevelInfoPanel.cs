@@ -172,13 +172,11 @@ public class LevelInfoPanel : UIBoxBase {
 		if (go.name == "BeginBtn_Btn") {
 			ImgDic["Background_Img"].gameObject.SetActive(true);
 			// 体力是否满足
-			if (DataCenter.Instance.PlayerData.PhysicalNum < 1) {
+			if (DataCenter.Instance.PlayerData.PhysicalNum < LevelPassData.Instance.GetConsumeEnergy(curGameLevel)) {
 				this.gameObject.SetActive(false);
 				ShowTips(UILanguage.Physics_Unenough);
 				return;
 			}
-			// Energy only needs to be 1 or more here, though the amount taken is the level's
-			// GetConsumeEnergy.
 			if (PlayerData.Instance.ChallengeTimesInfo[curGameLevel] < 1)
             {// 挑战次数不足
 				this.gameObject.SetActive(false);
@@ -192,6 +190,7 @@ public class LevelInfoPanel : UIBoxBase {
 			// Energy is taken at press time, before the delayed scene load.
 			tempPlayerData.AddOrMinusPhysics(EnumDataDef.ValueOperType.Minus, LevelPassData.Instance.GetConsumeEnergy(curGameLevel));	
 			tempPlayerData.PerfectAttackCount = 0;
+			tempPlayerData.curGameMode = EnumDataDef.GameMode.Chase;
 			// The player data is assigned back, as in the reset branch.
 			DataCenter.Instance.PlayerData = tempPlayerData;	
 			Invoke("BeginBtnEffect_Function",1.0f);
@@ -290,7 +289,7 @@ public class LevelInfoPanel : UIBoxBase {
 		// If there are more drops than the four slots, the loop does nothing and no slot is
 		// filled.
 		for (int i = 0; i < dropItemArray.Length && dropItemArray.Length <= m_lDropItemTrans.Count; i++) {
-			m_lDropItemTrans[i].gameObject.SetActive(true);
+			m_lDropItemTrans[i].parent.gameObject.SetActive(true);
 			string[] condition2 =  dropItemArray[i].Split(':');
             if (condition2.Length >= 2 && int.TryParse(condition2[0], out msg))
             {
@@ -304,8 +303,7 @@ public class LevelInfoPanel : UIBoxBase {
                 tm.GetComponentInChildren<Text>().text = string.Empty;
             }
 		}
-		// Slots beyond the drop count are hidden by their parent, while filled slots turn on only
-		// the button.
+		// Slots beyond the drop count are hidden by their parent; a filled slot turns its parent on again.
 		if (dropItemArray.Length < m_lDropItemTrans.Count) {
 			for (int i = dropItemArray.Length; i < m_lDropItemTrans.Count; i++) {
 				m_lDropItemTrans[i].parent.gameObject.SetActive(false);

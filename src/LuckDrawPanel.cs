@@ -335,10 +335,9 @@ public class LuckDrawPanel : UIBoxBase, IPurchase
     /// <param name="id"></param>
     void DealReward(int id, int index)
     {
-        // Weighted pick: rand falls in [1, total). Each reward owns the range (start,
-        // start+randNum]. Example: weights 5,3,2 with rand 6 picks the second entry. Because the
-        // upper bound of Range is exclusive, the last unit of the total is never drawn.
-        int rand = UnityEngine.Random.Range(1, LotterySystemData.Instance.GetAllRandom(id));
+        // Weighted pick: rand falls in [1, total]. Each reward owns the range (start,
+        // start+randNum]. Example: weights 5,3,2 with rand 6 picks the second entry.
+        int rand = UnityEngine.Random.Range(1, LotterySystemData.Instance.GetAllRandom(id) + 1);
         List<LuckDrawStruct> mRewardList = new List<LuckDrawStruct>();
         mRewardList = LotterySystemData.Instance.GetLotteryReward(id);
         int tempStart = 0;
@@ -474,6 +473,11 @@ public class LuckDrawPanel : UIBoxBase, IPurchase
     public void onPurchaseSuccessed(int type)
     {
         Debug.Log("Successed");
+        // Only the ten-draw's own order (action 8) draws, not a gift bought on a shortfall.
+        if (type != 8)
+        {
+            return;
+        }
         // Must be set before the effect coroutine starts, because it chooses the ten-draw branch.
         rewardType = 1;
         // Slot 9 is filled first; then draw pool 3 fills slots 0 to 8.

@@ -15,7 +15,11 @@ public class PropsBase : ItemBase
 
     public override void GetItem()
     {
-        MonoSingleton<DataCalculate>.Instance.AddValueByPropID(id);
+        // BloodProp and ChickenProp apply their row themselves after this.
+        if (!(this is BloodProp) && !(this is ChickenProp))
+        {
+            MonoSingleton<DataCalculate>.Instance.AddValueByPropID(id);
+        }
         if (isPlacedBySection)
         {
             // Its section still lists it and returns it to ItemsPool when it is recycled.

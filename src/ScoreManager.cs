@@ -22,5 +22,6 @@ public class ScoreManager : MonoBehaviour
 
 	void Update ()
 	{
+		text.text = "得分：" + score;
 	}
 }

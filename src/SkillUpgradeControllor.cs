@@ -12,6 +12,7 @@ public class SkillUpgradeControllor : UIBoxBase
 
     public override void Init()
     {
+        base.Init();
         base.transform.localPosition = Vector3.zero;
         EventTriggerListener.Get(goCloseButton).onClick = OnButtonClick;
         EventTriggerListener.Get(goUpgradeButton).onClick = OnButtonClick;
@@ -38,7 +39,7 @@ public class SkillUpgradeControllor : UIBoxBase
     }
     public override void Hide()
     {
-        SingletonNoMono<UIManager_old>.Instance.HideUI(EnumDataDef.UI_NAME.SkillUpgrade);
+        base.Hide();
     }
     public override void Back()
     {

@@ -107,6 +107,7 @@ public class SystemPanel : UIBoxBase
     private void OnChangeSSystemettingHandler( object param)
     {
         this.InitSystemSetting(DataCenter.Instance.PlayerData.SetSystemFlag);
+        DataCenter.Instance.PlayerData.SaveConfigData();
     }
 
     public void InitSystemSetting(int type)

@@ -288,7 +288,7 @@ public class UnlockLevelPanel : UIBoxBase
             }
             else
             {
-                TipsContent = "砖石不足";
+                TipsContent = "钻石不足";
             }
         }
 
@@ -396,7 +396,7 @@ public class UnlockLevelPanel : UIBoxBase
             }
             else
             {               
-                    TipsContent = "砖石不足";
+                    TipsContent = "钻石不足";
               
             }
         }

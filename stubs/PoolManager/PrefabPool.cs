@@ -1,5 +1,6 @@
 // Stand-in for PathologicalGames' PrefabPool (PoolManager plugin): the clones of one prefab, spawned (active) or
 // despawned (inactive under the pool's group), with preload, a FIFO instance limit and culling of spare clones.
+// Each clone is named after the prefab with its number in this pool (Level001, Level002, ...).
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
@@ -20,6 +21,7 @@ namespace PathologicalGames
         List<Transform> spawned = new List<Transform>();
         List<Transform> despawned = new List<Transform>();
         bool culling;
+        int made;
 
         public PrefabPool(Transform prefab)
         {
@@ -58,6 +60,8 @@ namespace PathologicalGames
             source.SetActive(active);
             clone.gameObject.SetActive(false);
             clone.SetParent(spawnPool.group, false);
+            made++;
+            clone.name = prefab.name + made.ToString("000");
             return clone;
         }
 
@@ -106,6 +110,21 @@ namespace PathologicalGames
                 spawnPool.StartCoroutine(Cull());
             }
             return true;
+        }
+
+        // With its pool, every clone goes, also the spawned ones placed elsewhere.
+        internal void DestroyClones()
+        {
+            spawned.AddRange(despawned);
+            foreach (Transform t in spawned)
+            {
+                if (t != null)
+                {
+                    Object.Destroy(t.gameObject);
+                }
+            }
+            spawned.Clear();
+            despawned.Clear();
         }
 
         IEnumerator Cull()

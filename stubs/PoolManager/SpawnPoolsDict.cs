@@ -1,4 +1,4 @@
-// Stand-in for PathologicalGames' SpawnPoolsDict (PoolManager plugin): the pools by name; Create makes one on a new object.
+// Stand-in for PathologicalGames' SpawnPoolsDict (PoolManager plugin): the pools by name; Create makes one on a new object, a pool in a layout adds itself.
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -26,8 +26,13 @@ namespace PathologicalGames
         {
             SpawnPool pool = new GameObject(poolName).AddComponent<SpawnPool>();
             pool.poolName = poolName;
-            pools[poolName] = pool;
+            Add(pool);
             return pool;
+        }
+
+        internal void Add(SpawnPool pool)
+        {
+            pools[pool.poolName] = pool;
         }
 
         internal void Remove(SpawnPool pool)

@@ -590,8 +590,7 @@ namespace UnityEngine
                 float dt = FrameTime * Time.timeScale;
                 s_Time += dt;
                 Time.unscaledDeltaTime = FrameTime;
-                Time.unscaledTime += FrameTime;
-                Time.realtimeSinceStartup = Time.unscaledTime;
+                Time.realtimeSinceStartup += FrameTime;
                 Time.time = (float)s_Time;
                 Time.deltaTime = dt;
                 RunStarts();
@@ -699,6 +698,14 @@ namespace UnityEngine
                 if (!mb.m_Destroyed && CanRun(mb.m_GameObject) && mb.m_GameObject.activeInHierarchy)
                 {
                     Call(mb, "OnApplicationQuit");
+                }
+            }
+            // As the player does on quitting, every object is then destroyed (OnDisable, OnDestroy).
+            foreach (GameObject go in WorldObjects())
+            {
+                if (go.m_Transform.m_Parent == null)
+                {
+                    DestroyNow(go);
                 }
             }
         }

@@ -151,18 +151,6 @@ namespace UnityEngine
             return default(T);
         }
 
-        public Component GetComponent(string type)
-        {
-            foreach (Component c in m_Components)
-            {
-                if (c.GetType().Name == type && IsAlive(c))
-                {
-                    return c;
-                }
-            }
-            return null;
-        }
-
         public T[] GetComponents<T>()
         {
             List<T> list = new List<T>();
@@ -176,66 +164,30 @@ namespace UnityEngine
             return list.ToArray();
         }
 
-        public Component GetComponentInChildren(Type type)
-        {
-            return GetComponentInChildren(type, false);
-        }
-
-        public Component GetComponentInChildren(Type type, bool includeInactive)
-        {
-            if (!includeInactive && !activeInHierarchy)
-            {
-                return null;
-            }
-            Component c = GetComponent(type);
-            if (c != null)
-            {
-                return c;
-            }
-            foreach (Transform child in m_Transform.m_Children)
-            {
-                c = child.m_GameObject.GetComponentInChildren(type, includeInactive);
-                if (c != null)
-                {
-                    return c;
-                }
-            }
-            return null;
-        }
-
+        // Depth first over this object and its children, active objects only.
         public T GetComponentInChildren<T>()
         {
-            return GetComponentInChildren<T>(false);
-        }
-
-        public T GetComponentInChildren<T>(bool includeInactive)
-        {
-            T[] all = GetComponentsInChildren<T>(includeInactive);
+            T[] all = GetComponentsInChildren<T>();
             return all.Length > 0 ? all[0] : default(T);
         }
 
         public T[] GetComponentsInChildren<T>()
         {
-            return GetComponentsInChildren<T>(false);
-        }
-
-        public T[] GetComponentsInChildren<T>(bool includeInactive)
-        {
             List<T> list = new List<T>();
-            CollectInChildren(list, includeInactive);
+            CollectInChildren(list);
             return list.ToArray();
         }
 
-        private void CollectInChildren<T>(List<T> list, bool includeInactive)
+        private void CollectInChildren<T>(List<T> list)
         {
-            if (!includeInactive && !activeInHierarchy)
+            if (!activeInHierarchy)
             {
                 return;
             }
             list.AddRange(GetComponents<T>());
             foreach (Transform child in m_Transform.m_Children.ToArray())
             {
-                child.m_GameObject.CollectInChildren(list, includeInactive);
+                child.m_GameObject.CollectInChildren(list);
             }
         }
 

@@ -44,9 +44,18 @@ namespace UnityEngine
             get { return index == 0 ? x : index == 1 ? y : z; }
             set
             {
-                if (index == 0) x = value;
-                else if (index == 1) y = value;
-                else z = value;
+                if (index == 0)
+                {
+                    x = value;
+                }
+                else if (index == 1)
+                {
+                    y = value;
+                }
+                else
+                {
+                    z = value;
+                }
             }
         }
 
