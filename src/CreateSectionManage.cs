@@ -100,7 +100,7 @@ public class CreateSectionManage : MonoBehaviour
     {
         section.Recycle();
         leftSectionList.Remove(section);
-        // What the section did not list (a dropped diamond, a changed item) still hangs under its groups:
+        // What the section did not list (a dropped diamond, a badge's silver) still hangs under its groups:
         // it goes back to its pool too before the section is destroyed.
         SpawnPool itemPool = PoolManager.Pools["ItemsPool"];
         SpawnPool roadPool = PoolManager.Pools["RoadPool"];
@@ -111,12 +111,7 @@ public class CreateSectionManage : MonoBehaviour
             SpawnPool pool = group.name.StartsWith("RoadGroup") ? roadPool : itemPool;
             for (int j = group.childCount - 1; j >= 0; j--)
             {
-                Transform child = group.GetChild(j);
-                if (child.gameObject.activeSelf)
-                {
-                    pool.Despawn(child);
-                }
-                child.SetParent(pool.group, false);
+                pool.Despawn(group.GetChild(j));
             }
         }
         Destroy(section.gameObject);

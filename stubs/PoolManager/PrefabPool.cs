@@ -99,7 +99,8 @@ namespace PathologicalGames
         {
             if (!spawned.Remove(instance))
             {
-                return false;
+                // Despawning a clone that is already back in the pool changes nothing.
+                return despawned.Contains(instance);
             }
             instance.gameObject.SetActive(false);
             instance.SetParent(spawnPool.group, false);
