@@ -20,10 +20,10 @@ public class AnimatorManager : MonoBehaviour
 
     //攻击命中时间与整段攻击时间（秒）
     public float attackHitTime = 0.15f;
-    public float attackTime = 0.4f;
+    private float attackTime = 0.4f;
 
     //攻击检测距离
-    public float attackDistance = 3f;
+    private float attackDistance = 3f;
 
     private Animator animator;
     private AttackEffectTrigger attackTrigger;

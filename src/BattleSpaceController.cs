@@ -14,14 +14,14 @@ public class BattleSpaceController : MonoBehaviour
     public static BattleSpaceController Instance;
 
     //进入时在角色前方查找障碍物的范围
-    public float battleRange = 30f;
+    private float battleRange = 30f;
 
     //攻击时停在怪物前的距离
-    public float attackStandOff = 2f;
+    private float attackStandOff = 2f;
 
     //原地跳的高度和时间
-    public float jumpHeight = 3f;
-    public float jumpTime = 0.6f;
+    private float jumpHeight = 3f;
+    private float jumpTime = 0.6f;
 
     private List<ObstacleBase> battleObstacles = new List<ObstacleBase>();
     private bool isInBattle = false;
@@ -100,14 +100,14 @@ public class BattleSpaceController : MonoBehaviour
         player.Run();
     }
 
-    ObstacleBase NearestObstacle(float fromX)
+    ObstacleBase NearestObstacle()
     {
         ObstacleBase nearest = null;
         for (int i = 0; i < battleObstacles.Count; i++)
         {
             ObstacleBase obstacle = battleObstacles[i];
             if (obstacle != null && obstacle.isActive
-                && (nearest == null || obstacle.transform.position.x - fromX < nearest.transform.position.x - fromX))
+                && (nearest == null || obstacle.transform.position.x < nearest.transform.position.x))
             {
                 nearest = obstacle;
             }
@@ -124,7 +124,7 @@ public class BattleSpaceController : MonoBehaviour
         PlayerController player = PlayerController.Instance;
         GameUICommand.SetAttackDamageType();
         Vector3 playerPos = player.transform.position;
-        ObstacleBase target = NearestObstacle(playerPos.x);
+        ObstacleBase target = NearestObstacle();
         // Steps up to the obstacle while the attack swings, unless in the middle of a jump.
         if (target != null && !isJumping)
         {

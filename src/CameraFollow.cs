@@ -11,20 +11,20 @@ public class CameraFollow : MonoBehaviour
     public static CameraFollow instace;
 
     //相对角色的位置
-    public Vector3 offset = new Vector3(4f, 3f, -14f);
+    private Vector3 offset = new Vector3(4f, 3f, -14f);
 
     //各轴跟随速度
-    public Vector3 followSpeed = new Vector3(30f, 4f, 4f);
+    private Vector3 followSpeed = new Vector3(30f, 4f, 4f);
 
     //跳跃时高度不跟随的范围
-    public float heightRange = 4f;
+    private float heightRange = 4f;
 
     //开场镜头动画时间
-    public float startAnimationTime = 1.5f;
+    private float startAnimationTime = 1.5f;
 
     //震屏时间和幅度
-    public float shakeTime = 0.3f;
-    public float shakeStrength = 0.3f;
+    private float shakeTime = 0.3f;
+    private float shakeStrength = 0.3f;
 
     private Vector3 origFollowSpeed;
     private Vector3 followPos;

@@ -14,7 +14,7 @@ public class CreateSectionManage : MonoBehaviour
     public static CreateSectionManage Instance;
 
     //开局时生成的区块数（当前区块和前方的区块）
-    public int startSectionCount = 2;
+    private int startSectionCount = 2;
 
     private List<Section> sectionList = new List<Section>();
     //已经触发过生成下一块的区块

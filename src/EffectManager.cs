@@ -125,7 +125,7 @@ public class EffectManager : MonoBehaviour
 
     public void StopAllEffect()
     {
-        foreach (EnumDataDef.EFFECT type in new List<EnumDataDef.EFFECT>(effectDic.Keys))
+        foreach (EnumDataDef.EFFECT type in effectDic.Keys)
         {
             StopEffect(type);
         }

@@ -13,7 +13,7 @@ public class GameController : MonoBehaviour
     public static GameController instance;
 
     //出生动画时间，之后开始跑
-    public float bornTime = 1.5f;
+    private float bornTime = 1.5f;
 
     void Awake()
     {
@@ -31,7 +31,6 @@ public class GameController : MonoBehaviour
         {
             DataCenter.Instance.IsBattleSpace = false;
         }
-        DataCenter.Instance.PlayerData.VictoryPanel_flag = false;
     }
 
     void Start()

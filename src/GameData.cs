@@ -55,7 +55,7 @@ public class GameData
     public int curKillBoneSkullNum;
     public int curKillBombSkullNum;
 
-    public GameData()
+    private GameData()
     {
         Reset();
     }

@@ -94,8 +94,8 @@ public class GiftManager : SingletonNoMono<GiftManager>
 
     /// <summary>
     /// Shows the next offer not bought yet, once the offer pushed before it has closed (the gift
-    /// panels call this again when they close). After the last one the turn starts over at the
-    /// next call.
+    /// panels call this again when they close). The call made after the last one shows nothing and
+    /// ends the turn; the next call starts over.
     /// </summary>
     public void CheckGiftPush()
     {

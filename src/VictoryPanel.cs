@@ -10,8 +10,6 @@ public class VictoryPanel : UIBoxBase
     public override void Init()
     {
         base.Init();
-        // While this is up the game panel and the props take no clicks.
-        PlayerData.Instance.VictoryPanel_flag = true;
         PlayerData playerData = DataCenter.Instance.PlayerData;
         TxtDic["Score_Txt"].text = GameData.Instance.curCredit.ToString();
         TxtDic["Gold_Txt"].text = GameData.Instance.curCoinValue.ToString();

@@ -292,6 +292,7 @@ public class LibraryTests
         GameObject bar = new GameObject("HP", typeof(Slider), typeof(Image));
         PlayerHealth health = bar.AddComponent<PlayerHealth>();
         health.healthSlider = bar.GetComponent<Slider>();
+        health.healthSlider.maxValue = health.startingHealth;
         health.damageImage = bar.GetComponent<Image>();
         GameObject over = new GameObject("GameOver", typeof(Animator));
         GameOverManager overManager = over.AddComponent<GameOverManager>();

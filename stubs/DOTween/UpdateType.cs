@@ -1,9 +1,8 @@
-// Stand-in for DOTween's UpdateType enum (DG.Tweening): Normal tweens advance once a frame, Fixed ones after each fixed step.
+// Stand-in for DOTween's UpdateType enum (DG.Tweening): Fixed tweens advance after each fixed step (the others once a frame).
 namespace DG.Tweening
 {
     public enum UpdateType
     {
-        Normal,
         Fixed
     }
 }

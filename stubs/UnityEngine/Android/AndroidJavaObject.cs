@@ -25,7 +25,7 @@ namespace UnityEngine
         static AndroidMessenger messenger;
         protected string className;
 
-        public AndroidJavaObject(string className, params object[] args)
+        internal AndroidJavaObject(string className)
         {
             this.className = className;
         }

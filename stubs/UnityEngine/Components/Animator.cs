@@ -1,17 +1,13 @@
-// Stand-in for the Unity engine's Animator (UnityEngine): holds its parameters and the state last played (one
-// layer). No controller or clip exists here, so the state changes only through Play.
-using System;
+// Stand-in for the Unity engine's Animator (UnityEngine): holds its speed and parameters. No controller or clip
+// exists here, so Play changes nothing the game reads back (the game keeps its own state, AnimatorManager.curState).
 using System.Collections.Generic;
 
 namespace UnityEngine
 {
     public class Animator : Behaviour
     {
-        private const string BaseLayer = "Base Layer.";
         public float speed = 1f;
         private readonly Dictionary<int, bool> m_Bools = new Dictionary<int, bool>();
-        [NonSerialized]
-        private AnimatorStateInfo m_State;
 
         // A stable hash of the name (32-bit FNV-1a), the same in every run.
         public static int StringToHash(string name)
@@ -35,17 +31,13 @@ namespace UnityEngine
             m_Bools[StringToHash(name)] = true;
         }
 
-        // "Layer.state" names a full path; a bare state name is taken on the base layer.
         public void Play(string stateName)
         {
-            string fullPath = stateName.Contains(".") ? stateName : BaseLayer + stateName;
-            string shortName = fullPath.Substring(fullPath.LastIndexOf('.') + 1);
-            m_State = new AnimatorStateInfo(StringToHash(fullPath), StringToHash(shortName));
         }
 
         public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex)
         {
-            return layerIndex == 0 ? m_State : new AnimatorStateInfo();
+            return new AnimatorStateInfo();
         }
     }
 }

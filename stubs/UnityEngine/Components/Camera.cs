@@ -9,25 +9,20 @@ namespace UnityEngine
         public int cullingMask = -1;
         public RenderTexture targetTexture;
 
-        // The first enabled camera tagged MainCamera on an active object, else the first enabled one.
+        // As in Unity, the first enabled camera tagged MainCamera on an active object, else null.
         public static Camera main
         {
             get
             {
-                Camera first = null;
                 foreach (GameObject go in Engine.WorldObjects())
                 {
                     Camera cam = go.GetComponent<Camera>();
-                    if (cam != null && cam.isActiveAndEnabled)
+                    if (cam != null && cam.isActiveAndEnabled && go.CompareTag("MainCamera"))
                     {
-                        if (go.CompareTag("MainCamera"))
-                        {
-                            return cam;
-                        }
-                        first = first ?? cam;
+                        return cam;
                     }
                 }
-                return first;
+                return null;
             }
         }
 

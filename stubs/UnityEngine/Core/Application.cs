@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine's Application (UnityEngine): levels by name or by their place in the host's
-// scene order (EngineHost.SetSceneOrder), quitting (sets EngineHost.QuitRequested) and the data folders.
+// scene order (EngineHost.SetSceneOrder), quitting (sets EngineHost.QuitRequested) and the profile folder.
 using System;
 using System.IO;
 
@@ -32,11 +32,6 @@ namespace UnityEngine
             }
         }
 
-        public static string dataPath
-        {
-            get { return Path.Combine(AppContext.BaseDirectory, "Assets"); }
-        }
-
         public static void LoadLevel(string name)
         {
             Engine.RequestLoad(name, false);
@@ -50,11 +45,6 @@ namespace UnityEngine
         public static AsyncOperation LoadLevelAsync(string levelName)
         {
             return Engine.RequestLoad(levelName, true);
-        }
-
-        public static AsyncOperation LoadLevelAsync(int index)
-        {
-            return LoadLevelAsync(SceneName(index));
         }
 
         private static string SceneName(int index)

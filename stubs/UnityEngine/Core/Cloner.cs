@@ -14,7 +14,7 @@ namespace UnityEngine
         private const BindingFlags AnyInstance = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
         private static readonly object Keep = new object();
 
-        internal static Object Clone(Object original, Transform parent, Vector3? position, Quaternion? rotation)
+        internal static Object Clone(Object original, Vector3? position, Quaternion? rotation)
         {
             if (!Object.IsAlive(original))
             {
@@ -43,21 +43,10 @@ namespace UnityEngine
                     }
                 }
                 root.name = source.name + "(Clone)";
+                // A root clone: at the original's world place, or the one given.
                 Transform t = root.m_Transform;
-                if (parent != null)
-                {
-                    t.SetParent(parent, false);
-                }
-                else
-                {
-                    t.m_LocalPosition = source.m_Transform.position;
-                    t.m_LocalRotation = source.m_Transform.rotation;
-                }
-                if (position.HasValue)
-                {
-                    t.position = position.Value;
-                    t.rotation = rotation.Value;
-                }
+                t.m_LocalPosition = position ?? source.m_Transform.position;
+                t.m_LocalRotation = rotation ?? source.m_Transform.rotation;
             }
             finally
             {

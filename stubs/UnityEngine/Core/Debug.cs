@@ -22,8 +22,7 @@ namespace UnityEngine
 
         public static void LogException(Exception exception)
         {
-            Exception e = exception is System.Reflection.TargetInvocationException && exception.InnerException != null ? exception.InnerException : exception;
-            Write("Exception: ", e);
+            Write("Exception: ", exception);
         }
 
         private static void Write(string prefix, object message)

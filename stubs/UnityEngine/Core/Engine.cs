@@ -139,11 +139,7 @@ namespace UnityEngine
                 if (mb != null)
                 {
                     StopCoroutines(mb, co => true);
-                    if (mb.m_EnableSent)
-                    {
-                        mb.m_EnableSent = false;
-                        Call(mb, "OnDisable");
-                    }
+                    Disable(mb);
                 }
             }
             foreach (Transform child in go.m_Transform.m_Children.ToArray())
@@ -162,12 +158,19 @@ namespace UnityEngine
             {
                 return;
             }
-            if (mb.enabled && !mb.m_EnableSent)
+            if (mb.enabled)
             {
-                mb.m_EnableSent = true;
-                Call(mb, "OnEnable");
+                Wake(mb);
             }
-            else if (!mb.enabled && mb.m_EnableSent)
+            else
+            {
+                Disable(mb);
+            }
+        }
+
+        private static void Disable(MonoBehaviour mb)
+        {
+            if (mb.m_EnableSent)
             {
                 mb.m_EnableSent = false;
                 Call(mb, "OnDisable");
@@ -232,7 +235,7 @@ namespace UnityEngine
             }
             catch (TargetInvocationException e)
             {
-                Debug.LogException(e.InnerException ?? e);
+                Debug.LogException(e.InnerException);
             }
             return true;
         }
@@ -268,7 +271,7 @@ namespace UnityEngine
             }
             catch (TargetInvocationException e)
             {
-                Debug.LogException(e.InnerException ?? e);
+                Debug.LogException(e.InnerException);
                 return null;
             }
         }
@@ -494,11 +497,7 @@ namespace UnityEngine
             {
                 StopCoroutines(mb, co => true);
                 CancelInvokes(mb, null);
-                if (mb.m_EnableSent)
-                {
-                    mb.m_EnableSent = false;
-                    Call(mb, "OnDisable");
-                }
+                Disable(mb);
                 if (mb.m_Awoken)
                 {
                     Call(mb, "OnDestroy");
@@ -645,7 +644,7 @@ namespace UnityEngine
             }
             s_PendingScene = sceneName;
             s_PendingOp = op;
-            s_PendingFrame = async || !s_InFrame ? Time.frameCount : Time.frameCount - 1;
+            s_PendingFrame = async ? Time.frameCount : Time.frameCount - 1;
             return op;
         }
 
@@ -654,7 +653,7 @@ namespace UnityEngine
             string path = Path.Combine(AppContext.BaseDirectory, "Assets", "Scenes", sceneName + ".scene");
             if (!File.Exists(path))
             {
-                Debug.LogError("Scene '" + sceneName + "' couldn't be loaded because it is not in the scene order or its file is missing.");
+                Debug.LogError("Scene '" + sceneName + "' couldn't be loaded because its file is missing.");
                 return;
             }
             List<MonoBehaviour> survivors = new List<MonoBehaviour>();

@@ -49,7 +49,7 @@ namespace UnityEngine
             }
         }
 
-        // The key reads as down (and held) during the next frame.
+        // The key reads as down during the next frame.
         public static void PressKey(KeyCode key)
         {
             Input.s_Pending.Add(key);

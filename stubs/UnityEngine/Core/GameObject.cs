@@ -216,26 +216,9 @@ namespace UnityEngine
             }
         }
 
+        // The first active object of that name (the game names no paths).
         public static GameObject Find(string name)
         {
-            if (name.Contains("/"))
-            {
-                string path = name.TrimStart('/');
-                int slash = path.IndexOf('/');
-                string rootName = slash < 0 ? path : path.Substring(0, slash);
-                foreach (GameObject go in Engine.WorldObjects())
-                {
-                    if (go.m_Transform.m_Parent == null && go.name == rootName && go.activeInHierarchy)
-                    {
-                        Transform t = slash < 0 ? go.m_Transform : go.m_Transform.Find(path.Substring(slash + 1));
-                        if (t != null && t.gameObject.activeInHierarchy)
-                        {
-                            return t.gameObject;
-                        }
-                    }
-                }
-                return null;
-            }
             foreach (GameObject go in Engine.WorldObjects())
             {
                 if (go.name == name && go.activeInHierarchy)

@@ -13,7 +13,7 @@ namespace UnityEngine
             return s_Down.Contains(key);
         }
 
-        // Start of a frame: keys pressed since the last frame are down (and held) during it.
+        // Start of a frame: keys pressed since the last frame are down during it.
         internal static void BeginFrame()
         {
             s_Down.Clear();

@@ -1,6 +1,6 @@
 // Stand-in for the Unity engine's Resources (UnityEngine): loads from Assets/Resources beside the program.
 // A text asset from <path>.csv or .txt, a prefab from <path>.prefab (read once, then the same asset), and for
-// art and sound (Sprite, Texture, Texture2D, AudioClip, Material) a blank placeholder named after the path.
+// art and sound (Sprite, Texture2D, AudioClip, Material) a blank placeholder named after the path.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -25,12 +25,12 @@ namespace UnityEngine
         {
             Type type = systemTypeInstance;
             string file = Path.Combine(AppContext.BaseDirectory, "Assets", "Resources", path);
-            if (type == typeof(Object) || type == typeof(GameObject) || typeof(Component).IsAssignableFrom(type))
+            if (type == typeof(Object) || type == typeof(GameObject))
             {
-                GameObject prefab = (GameObject)Cached("prefab:" + path, () => File.Exists(file + ".prefab") ? LayoutReader.LoadPrefab(file + ".prefab") : null);
+                Object prefab = Cached("prefab:" + path, () => File.Exists(file + ".prefab") ? LayoutReader.LoadPrefab(file + ".prefab") : null);
                 if (prefab != null)
                 {
-                    return type == typeof(Object) || type == typeof(GameObject) ? prefab : prefab.GetComponent(type);
+                    return prefab;
                 }
             }
             if (type == typeof(Object) || type == typeof(TextAsset))
@@ -46,7 +46,7 @@ namespace UnityEngine
             {
                 return Cached("sprite:" + path, () => new Sprite { name = name });
             }
-            if (type == typeof(Texture2D) || type == typeof(Texture))
+            if (type == typeof(Texture2D))
             {
                 return Cached("texture:" + path, () => new Texture2D { name = name });
             }

@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine's Screen (UnityEngine): the display size (a fixed 854x480 landscape screen).
+// Stand-in for the Unity engine's Screen (UnityEngine): the display size (854x480 landscape until the game sets another).
 namespace UnityEngine
 {
     public static class Screen

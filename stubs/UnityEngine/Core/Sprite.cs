@@ -8,6 +8,6 @@ namespace UnityEngine
         {
         }
 
-        public Rect rect { get; internal set; }
+        public Rect rect { get; }
     }
 }

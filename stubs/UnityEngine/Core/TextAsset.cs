@@ -14,10 +14,5 @@ namespace UnityEngine
         {
             get { return m_Text; }
         }
-
-        public override string ToString()
-        {
-            return m_Text;
-        }
     }
 }

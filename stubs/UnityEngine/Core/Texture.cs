@@ -8,8 +8,8 @@ namespace UnityEngine
         {
         }
 
-        public virtual int width { get; set; }
+        public int width { get; set; }
 
-        public virtual int height { get; set; }
+        public int height { get; set; }
     }
 }

@@ -1,11 +1,10 @@
 // Stand-in for the Unity engine's Transform (UnityEngine): the hierarchy (parent, ordered children, Find by
 // path) and local/world position, rotation and scale. World values go through the parent chain.
-using System.Collections;
 using System.Collections.Generic;
 
 namespace UnityEngine
 {
-    public class Transform : Component, IEnumerable
+    public class Transform : Component
     {
         internal Transform m_Parent;
         internal List<Transform> m_Children = new List<Transform>();
@@ -218,11 +217,6 @@ namespace UnityEngine
                 }
             }
             return false;
-        }
-
-        public IEnumerator GetEnumerator()
-        {
-            return m_Children.ToArray().GetEnumerator();
         }
 
         // Puts a new transform (a RectTransform) in the place of an old one: same values, parent, children and slot.

@@ -7,7 +7,7 @@ namespace UnityEngine.EventSystems
     public static class ExecuteEvents
     {
         // Only while go is active in the hierarchy and an active, enabled EventSystem exists: pointer down, up and
-        // click go to every enabled handler on go (a Button runs its onClick). True if anything received them.
+        // click go to every enabled handler on go. True if anything received them.
         public static bool Click(GameObject go)
         {
             EventSystem system = EventSystem.current;
@@ -15,7 +15,7 @@ namespace UnityEngine.EventSystems
             {
                 return false;
             }
-            PointerEventData data = new PointerEventData(system);
+            PointerEventData data = new PointerEventData();
             bool received = Send<IPointerDownHandler>(go, h => h.OnPointerDown(data));
             received |= Send<IPointerUpHandler>(go, h => h.OnPointerUp(data));
             received |= Send<IPointerClickHandler>(go, h => h.OnPointerClick(data));

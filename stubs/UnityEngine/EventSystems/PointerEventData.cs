@@ -1,10 +1,8 @@
-// Stand-in for the Unity engine's PointerEventData (UnityEngine.EventSystems): a touch sent to the object under it.
+// Stand-in for the Unity engine's PointerEventData (UnityEngine.EventSystems): a touch sent to the object under it;
+// the game's handlers read nothing from it.
 namespace UnityEngine.EventSystems
 {
-    public class PointerEventData : BaseEventData
+    public class PointerEventData
     {
-        public PointerEventData(EventSystem eventSystem) : base(eventSystem)
-        {
-        }
     }
 }

@@ -22,7 +22,7 @@ namespace UnityEngine
             return max <= min ? min : s_Rng.Next(min, max);
         }
 
-        // Float range: both ends inclusive.
+        // Float range: from min up to max.
         public static float Range(float min, float max)
         {
             return min + (float)s_Rng.NextDouble() * (max - min);

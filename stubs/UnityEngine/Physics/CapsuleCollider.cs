@@ -1,27 +1,15 @@
-// Stand-in for the Unity engine's CapsuleCollider (UnityEngine): taken as the box 2 * radius wide and height long
-// along its direction axis (0 x, 1 y, 2 z) around center.
+// Stand-in for the Unity engine's CapsuleCollider (UnityEngine): upright, taken as the box 2 * radius wide and
+// height tall around the object.
 namespace UnityEngine
 {
     public class CapsuleCollider : Collider
     {
-        public Vector3 center = Vector3.zero;
         public float radius = 0.5f;
         public float height = 2f;
-        public int direction = 1;
-
-        internal override Vector3 LocalCenter
-        {
-            get { return center; }
-        }
 
         internal override Vector3 LocalSize
         {
-            get
-            {
-                Vector3 size = Vector3.one * (2f * radius);
-                size[direction] = Mathf.Max(height, 2f * radius);
-                return size;
-            }
+            get { return new Vector3(2f * radius, Mathf.Max(height, 2f * radius), 2f * radius); }
         }
     }
 }

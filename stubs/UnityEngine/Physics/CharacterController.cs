@@ -1,6 +1,6 @@
 // Stand-in for the Unity engine's CharacterController (UnityEngine): a collider taken as the box 2 * radius wide and
-// height tall around center. Move slides the object axis by axis (y, then x, then z), stopping at the faces of solid
-// colliders (enabled, active, not triggers, not its own or its children's); resting on or landing on a top makes it
+// height tall around the object. Move slides the object axis by axis (y, then x, then z), stopping at the faces of
+// solid colliders (active, not triggers, not its own or its children's); resting on or landing on a top makes it
 // grounded. No rotation, friction, slopes or steps.
 namespace UnityEngine
 {
@@ -8,7 +8,6 @@ namespace UnityEngine
     {
         const float Skin = 0.001f;
         static readonly int[] Axes = { 1, 0, 2 };
-        public Vector3 center = Vector3.zero;
         public float radius = 0.5f;
         public float height = 2f;
         bool grounded;
@@ -23,11 +22,6 @@ namespace UnityEngine
         public Vector3 velocity
         {
             get { return lastVelocity; }
-        }
-
-        internal override Vector3 LocalCenter
-        {
-            get { return center; }
         }
 
         internal override Vector3 LocalSize

@@ -1,6 +1,6 @@
 // Stand-in for the Unity engine's Collider (UnityEngine): base of the plain colliders, each an axis-aligned box
 // (rotation ignored) centred at position + center scaled by the object's scale. Every collider made registers itself
-// for Physics; prefab assets, inactive objects and disabled colliders take no part.
+// for Physics; prefab assets and inactive objects take no part.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -9,7 +9,6 @@ namespace UnityEngine
     {
         internal static readonly List<Collider> all = new List<Collider>();
         public bool isTrigger;
-        public bool enabled = true;
 
         public Collider()
         {
@@ -38,7 +37,7 @@ namespace UnityEngine
 
         internal bool Live
         {
-            get { return enabled && !m_Destroyed && !m_GameObject.m_IsAsset && m_GameObject.activeInHierarchy; }
+            get { return !m_Destroyed && !m_GameObject.m_IsAsset && m_GameObject.activeInHierarchy; }
         }
 
         // The nearest object (self or a parent) carrying a CharacterController or Rigidbody: what moves this collider.

@@ -1,8 +1,7 @@
 // Stand-in for the Unity engine's Physics (UnityEngine): plain box overlaps. After each fixed step the frame loop
 // calls AfterFixedStep, which sends OnTriggerEnter/OnTriggerExit(Collider other) to both colliders' objects when a
 // trigger starts or stops overlapping another collider and one of them is moved by a CharacterController or
-// Rigidbody (on its object or a parent). A pair that ends because a side was deactivated, disabled or destroyed
-// ends silently.
+// Rigidbody (on its object or a parent). A pair that ends because a side was deactivated or destroyed ends silently.
 using System.Collections.Generic;
 
 namespace UnityEngine

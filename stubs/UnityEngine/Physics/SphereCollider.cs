@@ -1,15 +1,9 @@
-// Stand-in for the Unity engine's SphereCollider (UnityEngine): taken as the box of side 2 * radius around center.
+// Stand-in for the Unity engine's SphereCollider (UnityEngine): taken as the box of side 2 * radius around the object.
 namespace UnityEngine
 {
     public class SphereCollider : Collider
     {
-        public Vector3 center = Vector3.zero;
         public float radius = 0.5f;
-
-        internal override Vector3 LocalCenter
-        {
-            get { return center; }
-        }
 
         internal override Vector3 LocalSize
         {

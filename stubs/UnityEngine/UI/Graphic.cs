@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine's Graphic (UnityEngine.UI): base of the UI elements that would draw; it holds
-// a colour and builds an empty mesh, since nothing is drawn here.
+// a colour. Nothing is drawn here, so OnPopulateMesh is never called: it is there for EmptyGraphic to override.
 namespace UnityEngine.UI
 {
     public abstract class Graphic : MonoBehaviour
@@ -8,7 +8,6 @@ namespace UnityEngine.UI
 
         protected virtual void OnPopulateMesh(Mesh m)
         {
-            m.Clear(false);
         }
     }
 }
