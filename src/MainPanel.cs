@@ -2,7 +2,7 @@ using UnityEngine;
 
 /// <summary>
 /// Main menu. Like SelectPanel, it routes each _Btn child by name: LevelMode_Btn to the level map,
-/// Classic_Btn to a classic run, and LuckDraw_Btn, System_Btn, Character_Btn, Shop_Btn,
+/// Classic_Btn to a classic run once the tutorial is done, and LuckDraw_Btn, System_Btn, Character_Btn, Shop_Btn,
 /// FirstBuy_Btn, SkillUpgrade_Btn and Exchange_Btn to their panels.
 /// </summary>
 public class MainPanel : UIBoxBase
@@ -14,7 +14,7 @@ public class MainPanel : UIBoxBase
         {
             MonoSingleton<GameSceneManager>.Instance.LoadScene("SelectScreen");
         }
-        else if (go.name.Equals("Classic_Btn"))
+        else if (go.name.Equals("Classic_Btn") && MonoSingleton<TutorialManager>.Instance.pFinish)
         {
             DataCenter.Instance.PlayerData.curGameMode = EnumDataDef.GameMode.Classic;
             MonoSingleton<GameSceneManager>.Instance.LoadScene("GameScreen");

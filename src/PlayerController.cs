@@ -557,14 +557,7 @@ public class PlayerController  : MonoBehaviour {
         //按下攻击
         else if (Input.GetKeyDown(KeyCode.A))
         {
-            // The key press needs MP above 0 and spends 1 before the attack flag is set.
-            if (GameData.Instance.curMP <= 0)
-            {
-                Debug.Log("MP低于每次攻击消耗时不能攻击");
-                return;
-            }
-            GameData.Instance.AddOrMinusMP(EnumDataDef.ValueOperType.Minus, 1);
-            isTouchAttack = true;
+            BtnDownAttack();
         }
 
         //攻击判定
@@ -848,7 +841,13 @@ public class PlayerController  : MonoBehaviour {
     //攻击按钮触发攻击
     public void BtnDownAttack()
     {
-
+        // An attack needs MP above 0 and spends 1 before the attack flag is set.
+        if (GameData.Instance.curMP <= 0)
+        {
+            Debug.Log("MP低于每次攻击消耗时不能攻击");
+            return;
+        }
+        GameData.Instance.AddOrMinusMP(EnumDataDef.ValueOperType.Minus, 1);
         isTouchAttack = true;
     }
 

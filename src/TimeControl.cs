@@ -30,6 +30,7 @@ public class TimeControl : MonoSingleton<TimeControl>
         if (nextFreeDrawTime > DateTime.Now)
         {
             TimeLeft4Free = (int)(nextFreeDrawTime - DateTime.Now).TotalSeconds;
+            StopCoroutine("CountFreeDraw");
             StartCoroutine("CountFreeDraw");
 		}
     }

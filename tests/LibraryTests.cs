@@ -204,6 +204,7 @@ public class LibraryTests
     public void LeftoverSceneComponentsWorkWhereTheyAreAdded()
     {
         GameRunner.Start();
+        MonoSingleton<TutorialManager>.Instance.StartNextTutorial(ETutorialStep.FinishAll);
         GameRunner.Click("Classic_Btn", 3f);
         Vector3 far = new Vector3(500f, 500f, 500f);
         GameObject scoreGo = new GameObject("Score", typeof(Text), typeof(ScoreManager));

@@ -74,7 +74,11 @@ public class LuckDrawTests
 
         // The timer is saved: the next start offers no free draw.
         GameRunner.Restart();
-        Assert.InRange(MonoSingleton<TimeControl>.Instance.TimeLeft4Free, 35980, 36000);
+        int left = MonoSingleton<TimeControl>.Instance.TimeLeft4Free;
+        Assert.InRange(left, 35980, 36000);
+        // It counts down a second each second.
+        EngineHost.Wait(10f);
+        Assert.InRange(left - MonoSingleton<TimeControl>.Instance.TimeLeft4Free, 9, 11);
         GameRunner.Click("LuckDraw_Btn");
         Assert.Equal("探宝", TextOf("LuckDrawItem_1/LuckDrawBtn1/Text"));
         GameRunner.AssertNoException();

@@ -30,7 +30,11 @@ public class MainMenuTests
         GameRunner.Click("LevelMode_Btn", 1f);
         Assert.Equal("SelectScreen", Application.loadedLevelName);
 
+        // Before the tutorial is done only its own step, the level mode, leads on.
         GameRunner.Start();
+        GameRunner.Click("Classic_Btn", 1f);
+        Assert.Equal("MainScreen", Application.loadedLevelName);
+        MonoSingleton<TutorialManager>.Instance.StartNextTutorial(ETutorialStep.FinishAll);
         GameRunner.Click("Classic_Btn", 1f);
         Assert.Equal("GameScreen", Application.loadedLevelName);
         Assert.Equal(GameMode.Classic, DataCenter.Instance.PlayerData.curGameMode);

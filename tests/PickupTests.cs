@@ -77,6 +77,7 @@ public class PickupTests
     public void ClassicRunThroughTheCoinRowAddsGoldAndScore()
     {
         GameRunner.Start();
+        MonoSingleton<TutorialManager>.Instance.StartNextTutorial(ETutorialStep.FinishAll);
         GameRunner.Click("Classic_Btn", 8f);
         // Five copper coins (LevelPropData 2001: 1 gold, 10 points each) on the first road.
         Assert.Equal("5", TextOf("GoldNum_Txt"));

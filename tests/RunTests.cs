@@ -43,20 +43,17 @@ public class RunTests
         return names.Trim();
     }
 
-    static void StartClassicRun(bool finishTutorial)
+    static void StartClassicRun()
     {
         GameRunner.Start();
-        if (finishTutorial)
-        {
-            MonoSingleton<TutorialManager>.Instance.StartNextTutorial(ETutorialStep.FinishAll);
-        }
+        MonoSingleton<TutorialManager>.Instance.StartNextTutorial(ETutorialStep.FinishAll);
         GameRunner.Click("Classic_Btn", 3f);
     }
 
     [Fact]
     public void ClassicRunFromTheMainMenuAdvancesAndPassesASectionBoundary()
     {
-        StartClassicRun(false);
+        StartClassicRun();
 
         Assert.StartsWith("Scene: GameScreen", EngineHost.Screen());
         int distance = GameData.Instance.distance;
@@ -78,9 +75,9 @@ public class RunTests
     }
 
     [Fact]
-    public void JumpsLeaveTheGroundAndLandAndTheAttackKeySpendsMp()
+    public void JumpsLeaveTheGroundAndLandAndAttacksSpendMp()
     {
-        StartClassicRun(true);
+        StartClassicRun();
         Assert.True(Player.character.isGrounded);
 
         GameRunner.Click("Jump_Btn", 0.1f);
@@ -108,15 +105,22 @@ public class RunTests
         Assert.Equal(Animator.StringToHash("attack1"), Player.CurrentState());
         EngineHost.Wait(0.5f);
         Assert.False(Player.isAttacking);
+        // The attack button spends MP as the key does, and at MP 0 starts no attack.
         GameRunner.Click("Attack_Btn", 0.1f);
+        Assert.Equal(mp - 2, GameData.Instance.curMP);
         Assert.True(Player.isAttacking);
+        EngineHost.Wait(0.5f);
+        GameData.Instance.curMP = 0;
+        GameRunner.Click("Attack_Btn", 0.1f);
+        Assert.False(Player.isAttacking);
+        Assert.Equal(0, GameData.Instance.curMP);
         GameRunner.AssertNoException();
     }
 
     [Fact]
     public void ClassicSpeedRisesBy20AtEach5000m()
     {
-        StartClassicRun(false);
+        StartClassicRun();
 
         WaitUntil(() => GameData.Instance.distance >= 4900, 25f);
         Assert.Equal(300f, GameData.Instance.origRunSpeed);
@@ -130,12 +134,7 @@ public class RunTests
     [Fact]
     public void PauseStopsTheRunAndContinueResumesAfterTheCountdown()
     {
-        StartClassicRun(false);
-        // Before the tutorial is over the pause button does nothing.
-        GameRunner.Click("Pause_Btn");
-        Assert.Null(GameRunner.Active("PausePanel"));
-        MonoSingleton<TutorialManager>.Instance.StartNextTutorial(ETutorialStep.FinishAll);
-
+        StartClassicRun();
         GameRunner.Click("Pause_Btn");
         Assert.NotNull(GameRunner.Active("PausePanel"));
         int distance = GameData.Instance.distance;
@@ -144,9 +143,9 @@ public class RunTests
         Assert.Equal(distance, GameData.Instance.distance);
         Assert.Equal(time, Txt("Time_Txt"));
 
-        GameRunner.Click("Continue_Btn", 1f);
+        GameRunner.Click("Continue_Btn");
         Assert.Null(GameRunner.Active("PausePanel"));
-        Assert.NotNull(GameRunner.Active("Num2"));
+        WaitUntil(() => GameRunner.Active("Num2") != null, 1.5f);
         Assert.Equal(distance, GameData.Instance.distance);
         WaitUntil(() => GameData.Instance.distance > distance, 2.5f);
         Assert.Null(GameRunner.Active("Num1"));
@@ -157,7 +156,7 @@ public class RunTests
     [Fact]
     public void RestartSpendsStaminaAndBackToHallLeavesTheRun()
     {
-        StartClassicRun(true);
+        StartClassicRun();
         int stamina = DataCenter.Instance.PlayerData.PhysicalNum;
 
         GameRunner.Click("Pause_Btn");
@@ -180,7 +179,7 @@ public class RunTests
     [Fact]
     public void RunningOffTheRoadTakesTheHangHarmAndFliesBackToASafePoint()
     {
-        StartClassicRun(false);
+        StartClassicRun();
         float hp = GameData.Instance.curHP;
         int harm = LevelPassData.Instance.GetHangHarm(DataCenter.Instance.PlayerData.curGameLevel);
 
@@ -204,7 +203,7 @@ public class RunTests
     [Fact]
     public void AtHpZeroTheResurrectionPanelShowsScoreAndBestAndItsCountdownReturnsToTheMainScreen()
     {
-        StartClassicRun(false);
+        StartClassicRun();
         GameData.Instance.curHP = LevelPassData.Instance.GetHangHarm(DataCenter.Instance.PlayerData.curGameLevel);
 
         WaitUntil(() => GameRunner.Active("ResurrectionPanel") != null, 25f);

@@ -45,6 +45,9 @@ public class WinTests
         int distance = GameData.Instance.distance;
         EngineHost.Wait(1f);
         Assert.Equal(distance, GameData.Instance.distance);
+        // Before the tutorial is over the pause button does nothing.
+        GameRunner.Click("Pause_Btn");
+        Assert.False(Shown("PausePanel"));
         GameRunner.Click("Jump_Btn", 0.1f);
         Assert.False(Shown("TS_StartJump"));
         Assert.True(PlayerController.Instance.isOnceJump);

@@ -1,4 +1,4 @@
-// Stand-in for DOTween's static DOTween class (DG.Tweening): holds the live tweens, kills them by id or target,
+// Replacement for DOTween's static DOTween class (DG.Tweening): holds the live tweens, kills them by id or target,
 // and advances them from the engine's frame loop (Step).
 using System;
 using System.Collections.Generic;

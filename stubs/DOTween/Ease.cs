@@ -1,4 +1,4 @@
-// Stand-in for DOTween's Ease enum (DG.Tweening): the eases the game names, plus OutQuad, DOTween's default.
+// Replacement for DOTween's Ease enum (DG.Tweening): the eases the game names, plus OutQuad, DOTween's default.
 namespace DG.Tweening
 {
     public enum Ease

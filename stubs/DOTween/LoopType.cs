@@ -1,4 +1,4 @@
-// Stand-in for DOTween's LoopType enum (DG.Tweening): Restart (the default), Yoyo, Incremental.
+// Replacement for DOTween's LoopType enum (DG.Tweening): Restart (the default), Yoyo, Incremental.
 namespace DG.Tweening
 {
     public enum LoopType

@@ -1,4 +1,4 @@
-// Stand-in for DOTween's PathMode enum (DG.Tweening): paths move freely in 3D.
+// Replacement for DOTween's PathMode enum (DG.Tweening): paths move freely in 3D.
 namespace DG.Tweening
 {
     public enum PathMode

@@ -1,4 +1,4 @@
-// Stand-in for DOTween's RotateMode enum (DG.Tweening): Fast turns each axis the shortest way.
+// Replacement for DOTween's RotateMode enum (DG.Tweening): Fast turns each axis the shortest way.
 namespace DG.Tweening
 {
     public enum RotateMode

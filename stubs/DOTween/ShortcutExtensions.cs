@@ -1,4 +1,4 @@
-// Stand-in for DOTween's Transform shortcuts (DG.Tweening.ShortcutExtensions): DOMove, DOLocalMove, DOScale,
+// Replacement for DOTween's Transform shortcuts (DG.Tweening.ShortcutExtensions): DOMove, DOLocalMove, DOScale,
 // DOLocalRotate, DOShakePosition, DOPath and DOKill, each making a Tweener that DOTween.Step advances.
 using System;
 using UnityEngine;

@@ -1,4 +1,4 @@
-// Stand-in for DOTween's Tweener (DG.Tweening): one tween of a Transform value (position, scale, rotation, shake
+// Replacement for DOTween's Tweener (DG.Tweening): one tween of a Transform value (position, scale, rotation, shake
 // or path) over time, with ease, delay, loops, id and callbacks, advanced by DOTween.Step.
 using System;
 using UnityEngine;

@@ -1,4 +1,4 @@
-// Stand-in for PathologicalGames' PoolManager (PoolManager plugin): the static entry to every live SpawnPool by name.
+// Replacement for PathologicalGames' PoolManager (PoolManager plugin): the static entry to every live SpawnPool by name.
 namespace PathologicalGames
 {
     public static class PoolManager

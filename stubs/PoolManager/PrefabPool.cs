@@ -1,4 +1,4 @@
-// Stand-in for PathologicalGames' PrefabPool (PoolManager plugin): the clones of one prefab, spawned (active) or
+// Replacement for PathologicalGames' PrefabPool (PoolManager plugin): the clones of one prefab, spawned (active) or
 // despawned (inactive under the pool's group), with preload, a FIFO instance limit and culling of spare clones.
 // Each clone is named after the prefab with its number in this pool (Level001, Level002, ...).
 using System.Collections;

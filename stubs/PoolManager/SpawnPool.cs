@@ -1,4 +1,4 @@
-// Stand-in for PathologicalGames' SpawnPool (PoolManager plugin): a group object holding one PrefabPool per prefab;
+// Replacement for PathologicalGames' SpawnPool (PoolManager plugin): a group object holding one PrefabPool per prefab;
 // Spawn hands out a pooled clone, Despawn takes it back. A pool placed in a layout (poolName and prefabList set, as in
 // the inspector) registers itself on Awake with an unlimited PrefabPool per listed prefab; Pools.Create makes one in
 // code. The pool leaves PoolManager.Pools when its object is destroyed, and its clones are destroyed with it.

@@ -1,4 +1,4 @@
-// Stand-in for PathologicalGames' SpawnPoolsDict (PoolManager plugin): the pools by name; Create makes one on a new object, a pool in a layout adds itself.
+// Replacement for PathologicalGames' SpawnPoolsDict (PoolManager plugin): the pools by name; Create makes one on a new object, a pool in a layout adds itself.
 using System.Collections.Generic;
 using UnityEngine;
 

@@ -732,6 +732,7 @@ namespace UnityEngine
             Time.Reset();
             Input.Reset();
             Resources.ClearCache();
+            AndroidJavaObject.AnswerPaidOnce(null);
         }
     }
 }
