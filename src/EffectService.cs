@@ -3,14 +3,15 @@ using UnityEngine;
 public class EffectService : SingletonNoMono<EffectService>
 {
     /// <summary>
-    /// Returns null for an empty id. The prefab is placed at posFX in world space, then scaled,
-    /// rotated and optionally parented.
+    /// Returns null for an empty id or a missing prefab. The prefab is placed at posFX in world
+    /// space, then scaled, rotated and optionally parented.
     /// </summary>
     public GameObject CreateModelEffect(Transform target, string effectId, Vector3 posFX, bool isAsChild = true)
     {
         if (string.IsNullOrEmpty(effectId))
             return null;
-        GameObject effectGo = (GameObject)GameObject.Instantiate (LoadModelEffect (effectId), posFX, Quaternion.identity);
+        GameObject prefab = LoadModelEffect (effectId);
+        GameObject effectGo = prefab == null ? null : (GameObject)GameObject.Instantiate (prefab, posFX, Quaternion.identity);
         if (effectGo == null) {
             return null;
         }
@@ -23,7 +24,8 @@ public class EffectService : SingletonNoMono<EffectService>
     {
         if (string.IsNullOrEmpty(effectId))
             return null;
-        GameObject effectGo = (GameObject)GameObject.Instantiate (LoadEffectUI (effectId), posFX, Quaternion.identity);
+        GameObject prefab = LoadEffectUI (effectId);
+        GameObject effectGo = prefab == null ? null : (GameObject)GameObject.Instantiate (prefab, posFX, Quaternion.identity);
         if (effectGo == null) {
             return null;
         }

@@ -190,7 +190,8 @@ public class LuckDrawPanel : UIBoxBase, IPurchase
     void CheckFreeDraw()
     {
         // A positive remaining time means the first entry costs normally and shows a countdown;
-        // zero or less makes it free.
+        // zero or less makes it free. The shake of an earlier check stops first.
+        FreeTag.transform.DOKill();
         leftTime = MonoSingleton<TimeControl>.Instance.TimeLeft4Free;
         if (leftTime > 0)
         {
@@ -219,8 +220,9 @@ public class LuckDrawPanel : UIBoxBase, IPurchase
     {
         base.Hide();
         SingletonNoMono<UIManager_old>.Instance.ShowUI(UI_NAME.MainPanel, null);
-        // Stops the countdown and any effect sequence so they do not run while hidden.
+        // Stops the countdown, any effect sequence and the tag's shake so they do not run while hidden.
         StopAllCoroutines();
+        FreeTag.transform.DOKill();
         MonoSingleton<PurchaseManager>.Instance.UnRegisterNotify(this);
     }
 

@@ -136,14 +136,14 @@ public class ObstacleBase :  ItemBase {
         // Cleared first so attack checks ignore this obstacle while it dies.
         isActive = false;
 
-       // Kill score is looked up with id 110, whatever this obstacle's id is.
-       int Inc = MonsterData.Instance.GetKillScore(110);
+       // Kill score is looked up with this obstacle's id.
+       int Inc = MonsterData.Instance.GetKillScore(id);
         if (DataCenter.Instance.IsBattleSpace)
         {
             int dropRate = MonsterData.Instance.GetDropRate(id);
-            // Int Range(0, 101) gives 0..100. With dropRate 30, the gem drops on 31 of the 101
-            // values, and a dropRate of 0 still drops when rand is 0.
-            int rand = UnityEngine.Random.Range(0, 101);
+            // Int Range(1, 101) gives 1..100. With dropRate 30, the gem drops on 30 of the 100
+            // values, and a dropRate of 0 never drops.
+            int rand = UnityEngine.Random.Range(1, 101);
             int itemId = MonsterData.Instance.GetDropItem(id);
             Dictionary<int, int> itemDic = DropItemGroupData.Instance.GetDropItemDic(id);
             if (rand <= dropRate)

@@ -862,13 +862,17 @@ public class PlayerController  : MonoBehaviour {
         // StopCoroutine with a string only stops coroutines started with the same string. Each
         // call therefore restarts the countdown instead of adding a second one.
         StopCoroutine("CancelSprint");
+        // The speed before the sprint is saved once, not again by a sprint within a sprint, and
+        // put back when it ends.
+        if (!isDash)
+        {
+            dashRunSpeedTemp = DataCenter.Instance.GameData.curRunSpeed;
+        }
         magnetCheck.SetActive(true);
         isDash = true;
         isShield = true;
         animatorManager.Dash();
-        dashRunSpeedTemp = DataCenter.Instance.GameData.curRunSpeed;
-        // Example: origRunSpeed 10 and speed 2 give 20. The speed before the sprint is saved and
-        // put back when it ends.
+        // Example: origRunSpeed 10 and speed 2 give 20.
         DataCenter.Instance.GameData.curRunSpeed = DataCenter.Instance.GameData.origRunSpeed * speed;
         timeSprint = time;
         StartCoroutine("CancelSprint");
@@ -878,7 +882,7 @@ public class PlayerController  : MonoBehaviour {
 
     /// <summary>
     /// Counts down once per frame and then undoes every effect Sprint applied, including
-    /// magnetCheck.
+    /// magnetCheck unless a magnet still needs it.
     /// </summary>
     IEnumerator CancelSprint()
     {
@@ -893,7 +897,7 @@ public class PlayerController  : MonoBehaviour {
         animatorManager.DeDash();
         StopSprintParticle();
         DataCenter.Instance.GameData.curRunSpeed = dashRunSpeedTemp;
-        magnetCheck.SetActive(false);
+        magnetCheck.SetActive(isMagnet);
     }
 
     /**
@@ -915,7 +919,7 @@ public class PlayerController  : MonoBehaviour {
     {
         while (timeShield > 0)
         {
-            if (DataCenter.Instance.GameData.IsPause)
+            while (DataCenter.Instance.GameData.IsPause)
             {
                 yield return 0;
             }
@@ -945,7 +949,7 @@ public class PlayerController  : MonoBehaviour {
     {
         while (timeMagnet > 0)
         {
-            if (DataCenter.Instance.GameData.IsPause)
+            while (DataCenter.Instance.GameData.IsPause)
             {
                 yield return 0;
             }
@@ -954,7 +958,7 @@ public class PlayerController  : MonoBehaviour {
             yield return 0; ;
         }
         isMagnet = false;
-        magnetCheck.SetActive(false);
+        magnetCheck.SetActive(isDash);
         SingletonNoMono<AudioManager>.Instance.StopAudio(EnumDataDef.AUDIO.Continued);
     }
 
@@ -971,6 +975,7 @@ public class PlayerController  : MonoBehaviour {
         // Grows the model to 1.35 over 0.3 s. IEBigger shrinks it back to 1 when the time runs
         // out.
         modelTrans.DOScale(1.35f, 0.3f);
+        StopCoroutine("IEBigger");
         StartCoroutine("IEBigger");
         SingletonNoMono<AudioManager>.Instance.PlayAudio(EnumDataDef.AUDIO.Continued3);
         //此处处理增大特效
@@ -981,7 +986,7 @@ public class PlayerController  : MonoBehaviour {
     {
         while (timeShield > 0)
         {
-            if (DataCenter.Instance.GameData.IsPause)
+            while (DataCenter.Instance.GameData.IsPause)
             {
                 yield return 0;
             }
@@ -1298,7 +1303,7 @@ public class PlayerController  : MonoBehaviour {
     /// </summary>
     public void StopBehitParticle()
     {
-        EffectManager.Instance.StopEffect(EnumDataDef.EFFECT.E_P_chongzhuanbeiji_0007);
+        EffectManager.Instance.StopEffect(EnumDataDef.EFFECT.E_P_chuizibeiji_0006);
     }
 
     /// <summary>

@@ -162,6 +162,7 @@ public class PlayerData
 
 
 
+        Name = SystemConfig.Instance.Name;
         Level = SystemConfig.Instance.Level;
         Exp = SystemConfig.Instance.Exp;
         lastOfflineTime = SystemConfig.Instance.lastOfflineTime;
@@ -184,8 +185,8 @@ public class PlayerData
         #region 资源系统
 
         // Offline stamina gives one point per whole 5 minutes away, capped at 10. Example: 3
-        // stored, 23 min 40 s away gives 3 + 23/5 = 7 points. PhysicalTime becomes now + 60*3 + 40
-        // = 220 s.
+        // stored, 23 min 40 s away gives 3 + 23/5 = 7 points. PhysicalTime, the next refill, becomes
+        // now + 300 - (60*3 + 40) = 80 s.
         if (SystemConfig.Instance.PhysicalNum < 10)//计算离线体力
         {
             // DateTime.Parse throws FormatException if the stored time string cannot be parsed.
@@ -200,7 +201,7 @@ public class PlayerData
             }
             else
             {
-                this.PhysicalTime = DateTime.Now.AddSeconds(60 * (mins % 5) + secs);
+                this.PhysicalTime = DateTime.Now.AddSeconds(300 - 60 * (mins % 5) - secs);
             }
             PhysicalNum = num;
 
@@ -517,16 +518,14 @@ public class PlayerData
         }
 
         #endregion
-        SaveConfigData();
 
 
-        // This runs after SaveConfigData, so these five-per-stage attempts reach storage only on
-        // the next save.
         ChallengeTimesInfo.Clear();
         for (int i = 1;i<= maxPass; i++ )
         {
             ChallengeTimesInfo.Add(i, 5);
         }
+        SaveConfigData();
 
     }
 }

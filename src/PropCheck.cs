@@ -9,8 +9,8 @@ public class PropCheck : MonoBehaviour {
     public GameObject effectHit;
     public int scoreValue = 10;
     private void Awake () {
-        // Registers the coin sound under a single key, so the last coin to register or be
-        // destroyed decides that entry.
+        // Registers the coin sound under a single key: the first coin to register holds that
+        // entry, and the first to be destroyed removes it, so a hit coin registers again.
         SingletonNoMono<AudioManager>.Instance.RegisterAudio (EnumDataDef.AUDIO.Coin, this.transform, false, false);
     }
 
@@ -29,6 +29,7 @@ public class PropCheck : MonoBehaviour {
     /// </summary>
     private void HitCoin () {
 
+        SingletonNoMono<AudioManager>.Instance.RegisterAudio (EnumDataDef.AUDIO.Coin, this.transform, false, false);
         SingletonNoMono<AudioManager>.Instance.PlayAudio (EnumDataDef.AUDIO.Coin);
         // The score is static, so it is shared by every coin and not reset by this class.
         ScoreManager.score += scoreValue;

@@ -83,8 +83,9 @@ public class RenderTexObj
         }
         if (null != mRenderTexture)
         {
-            // Frees the GPU memory; the texture object reference is simply dropped.
+            // Frees the GPU memory, then the texture object itself.
             mRenderTexture.Release();
+            UnityEngine.Object.Destroy(mRenderTexture);
             mRenderTexture = null;
         }
     }

@@ -12,6 +12,10 @@ public class SceneService : SingletonNoMono<SceneService>
     public AbsGameScene GetCurScene(EnumDataDef.SCENE_TYPE sceneType)
     {
         AbsGameScene scene = null;
+        if (SceneDic == null)
+        {
+            SceneDic = new Dictionary<EnumDataDef.SCENE_TYPE, AbsGameScene>();
+        }
         if (!SceneDic.ContainsKey(sceneType))
         {
             switch (sceneType)

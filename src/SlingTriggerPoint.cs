@@ -9,9 +9,11 @@ public class SlingTriggerPoint : RoadTriggerPointBase {
     public Transform endPoint;
 
     /// <summary>
-    /// Swings back and forth forever, three seconds each way, starting on every enable.
+    /// Swings back and forth forever, three seconds each way, starting on every enable in place
+    /// of the swing of an earlier enable.
     /// </summary>
     void OnEnable(){
+        transform.DOKill();
         transform.DOLocalRotate(new Vector3(0,0,-180),3, RotateMode.Fast).SetLoops(-1,LoopType.Yoyo).SetEase(Ease.Linear);
     }
 

@@ -59,7 +59,7 @@ public class SprintPanel : UIBoxBase,IPurchase
     {
         base.Show();
 
-        DOTween.Kill("SprintPanel", false);
+        DOTween.Kill("ZuanShiTran", false);
         transform.DOLocalMove(v3ShowPos, .3f).SetEase(Ease.InOutElastic).SetId("ZuanShiTran").OnComplete(ShowCall);
     }
     /// <summary>
@@ -80,7 +80,7 @@ public class SprintPanel : UIBoxBase,IPurchase
     /// </summary>
     private void HideSelf()
     {
-        DOTween.Kill("SprintPanel", false);
+        DOTween.Kill("ZuanShiTran", false);
         // The game resumes as soon as hiding starts. The UI is hidden only after the slide-out
         // finishes.
         transform.DOLocalMove(v3HidePos, .3f).SetEase(Ease.InOutElastic).SetId("ZuanShiTran").OnComplete(HideCall);

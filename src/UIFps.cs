@@ -35,9 +35,9 @@ public class UIFps : MonoBehaviour
     void Update()
     {
         timeleft -= Time.deltaTime;
-        // deltaTime is scaled, so dividing timeScale by it gives real frames per second. For
-        // example, a 1/60 s frame at timeScale 0.5 gives 0.5 / (1/120) = 60.
-        accum += (Time.timeScale / Time.deltaTime);
+        // unscaledDeltaTime is real time, so it gives real frames per second at any timeScale,
+        // also 0 while the game is paused. For example, a 1/60 s frame gives 60.
+        accum += (1f / Time.unscaledDeltaTime);
         ++frames;
 
         // Interval ended - update GUI text and start new interval

@@ -96,7 +96,7 @@ public class UnlockKeyPanel : UIBoxBase
 
                    if (DataCenter.Instance.PlayerData.KeyNum >= int.Parse(KeyInfo_Filter()))
                    {
-                       
+                       Alert0Txt.text = string.Empty;
                        Alert1Txt.text = string.Format(UILanguage.KeyNeed, KeyInfo_Filter());
                    }
                    else

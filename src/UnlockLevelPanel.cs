@@ -315,11 +315,13 @@ public class UnlockLevelPanel : UIBoxBase
                 string[] info = itemAry[i].Split(':');
                 int id = int.Parse(info[0]);
                 int num = int.Parse(info[1]);
+                // Item 10 is the key, counted as in EnableUnlock.
+                EnumDataDef.GoodItemType goodType = id == 10 ? EnumDataDef.GoodItemType.Key : EnumDataDef.GoodItemType.Material;
 
-                if (SingletonNoMono<UIDataManager>.Instance.GetPlayerGoodCount(EnumDataDef.GoodItemType.Material, id) <= num)
+                if (SingletonNoMono<UIDataManager>.Instance.GetPlayerGoodCount(goodType, id) <= num)
                 {
 
-                    int temp = SingletonNoMono<UIDataManager>.Instance.GetPlayerGoodCount(EnumDataDef.GoodItemType.Material, id);
+                    int temp = SingletonNoMono<UIDataManager>.Instance.GetPlayerGoodCount(goodType, id);
                     int tempMul = int.Parse(GoodData.Instance.GetPrice(id));
                     our_num += (num - temp) * tempMul;
 

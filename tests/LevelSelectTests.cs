@@ -8,7 +8,7 @@ using Xunit;
 /// Jobs 4 to 7 and the tutorial's SelectLevel and StartLevel steps: the level map, a tile's click,
 /// the level info panel (begin, reset) and unlocking a level with keys, diamonds or materials.
 /// Levels (LevelPassData): 1, 2, 4 open; 3 and 6 by keys (2 and 3, else 20 and 30 diamonds);
-/// 5 by materials 11:3|12:3 (diamond prices 2 and 3).
+/// 5 by materials and a key 11:3|12:3|10:1 (diamond prices 2, 3 and 10).
 /// </summary>
 public class LevelSelectTests
 {
@@ -280,29 +280,32 @@ public class LevelSelectTests
             p.curUnlockPass = 5;
             p.MaterialsInfo[11] = 4;
             p.MaterialsInfo[12] = 5;
+            p.KeyNum = 2;
         });
 
         GameRunner.Click("Level005");
         Assert.Equal("3", GameRunner.Active("LevelItem1_Btn").transform.Find("Info_Txt").GetComponent<Text>().text);
-        Assert.False(Shown("LevelItem3_Btn"));
+        Assert.False(Shown("LevelItem4_Btn"));
         Assert.True(Shown("Play_Btn") && !Shown("Unlock_Btn"));
         GameRunner.Click("Play_Btn");
         Assert.Equal(1, data.MaterialsInfo[11]);
         Assert.Equal(2, data.MaterialsInfo[12]);
+        Assert.Equal(1, data.KeyNum);
         Assert.Equal(0, data.PassInfo[5]);
         Assert.Equal("第5关", TextOf("Level_Txt"));
         Assert.False(Shown("UnlockLevelPanel"));
         GameRunner.Click("Close_Btn");
 
-        // Short of materials (1 and 2 of 3): 2*2 + 1*3 = 7 diamonds would do, 6 do not.
+        // Short of materials (1 and 2 of 3) and of the key: 2*2 + 1*3 + 1*10 = 17 diamonds would do, 16 do not.
         data.PassInfo[5] = -1;
-        data.DiamondNum = 6;
+        data.DiamondNum = 16;
+        data.KeyNum = 0;
         GameRunner.Click("Level005");
-        Assert.Equal("7激活", TextOf("Buy_Txt"));
+        Assert.Equal("17激活", TextOf("Buy_Txt"));
         GameRunner.Click("Unlock_Btn");
         Assert.Equal(UILanguage.Diamond_UnEnough, TextOf("Content_Txt"));
         Assert.Equal(-1, data.PassInfo[5]);
-        Assert.Equal(6, data.DiamondNum);
+        Assert.Equal(16, data.DiamondNum);
         Assert.Equal(1, data.MaterialsInfo[11]);
         GameRunner.AssertNoException();
     }

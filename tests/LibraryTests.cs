@@ -212,6 +212,9 @@ public class LibraryTests
         coin.GetComponent<SphereCollider>().isTrigger = true;
         coin.transform.position = far;
         coin.AddComponent<PropCheck>().effectHit = Resources.Load<GameObject>("Prefabs/Effect/Model/E_Hit");
+        GameObject other = new GameObject("OtherCoin", typeof(SphereCollider));
+        other.transform.position = far + Vector3.right * 50f;
+        other.AddComponent<PropCheck>().effectHit = coin.GetComponent<PropCheck>().effectHit;
         GameObject body = new GameObject("Body", typeof(BoxCollider), typeof(Rigidbody));
         body.transform.position = far;
         EngineHost.Wait(0.1f);
@@ -225,6 +228,9 @@ public class LibraryTests
         Assert.Equal("得分：10", scoreGo.GetComponent<Text>().text);
         GameObject hit = GameObject.Find("E_Hit(Clone)");
         Near(far + Vector3.up * 0.5f, hit.transform.position);
+        // A coin hit after the first is gone still sounds.
+        other.SendMessage("OnTriggerEnter", body.GetComponent<BoxCollider>());
+        Assert.True(SingletonNoMono<AudioManager>.Instance.IsAudioPlaying(EnumDataDef.AUDIO.Coin));
 
         GameObject enemy = new GameObject("Enemy", typeof(Animator), typeof(AudioSource), typeof(CapsuleCollider), typeof(Rigidbody), typeof(NavMeshAgent));
         enemy.transform.position = far + Vector3.right * 20f;
@@ -245,7 +251,7 @@ public class LibraryTests
         Assert.True(!enemy.GetComponent<NavMeshAgent>().enabled && enemy.GetComponent<Rigidbody>().isKinematic);
         EngineHost.Wait(0.5f);
         Assert.Equal(far.y - 1.25f, enemy.transform.position.y, 2);
-        Assert.Equal(20, ScoreManager.score);
+        Assert.Equal(30, ScoreManager.score);
         EngineHost.Wait(0.6f);
         Assert.True(enemy == null && hit == null);
 

@@ -27,8 +27,11 @@ public class MainMenuTests
         GameRunner.Click("Close_Btn");
         Assert.Null(GameRunner.Active("LuckDrawPanel"));
 
+        // Scenes cleared from the scene service are made again.
+        SingletonNoMono<SceneService>.Instance.Clear();
         GameRunner.Click("LevelMode_Btn", 1f);
         Assert.Equal("SelectScreen", Application.loadedLevelName);
+        GameRunner.AssertNoException();
 
         // Before the tutorial is done only its own step, the level mode, leads on.
         GameRunner.Start();

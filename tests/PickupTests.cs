@@ -1,4 +1,5 @@
 using System;
+using DG.Tweening;
 using PathologicalGames;
 using UnityEngine;
 using UnityEngine.UI;
@@ -107,6 +108,11 @@ public class PickupTests
         EngineHost.Wait(1f);
         Assert.True(Player.isMagnet && Player.magnetCheck.activeSelf);
         Assert.False(silver.gameObject.activeSelf);
+        // Paused (as at a death), its time stands still.
+        Game.IsPause = true;
+        EngineHost.Wait(10f);
+        Assert.True(Player.isMagnet);
+        Game.IsPause = false;
         EngineHost.Wait(8.7f);
         Assert.True(Player.isMagnet);
         EngineHost.Wait(0.6f);
@@ -118,6 +124,10 @@ public class PickupTests
         EngineHost.Wait(0.3f);
         Assert.True(Player.isDash && Player.isShield);
         Assert.Equal(Game.origRunSpeed * Game.dashRunSpeedMulti, Game.curRunSpeed);
+        // A second sprint within the first runs its own time, then the speed before both comes back.
+        PropsBase second = Place<PropsBase>("SprintProp", 3f);
+        EngineHost.Wait(0.3f);
+        Assert.False(second.gameObject.activeSelf);
         EngineHost.Wait(3f);
         Assert.False(Player.isDash || Player.isShield);
         Assert.Equal(Game.origRunSpeed, Game.curRunSpeed);
@@ -173,7 +183,7 @@ public class PickupTests
         Run();
         PlayerData data = DataCenter.Instance.PlayerData;
         int credit = Game.curCredit;
-        int killScore = MonsterData.Instance.GetKillScore(110);
+        int killScore = MonsterData.Instance.GetKillScore(101);
 
         // Within AttackPerfectDist (3): the perfect streak grows, with ComboData's credit for it.
         Assert.True(AttackSkull(2.8f));
@@ -215,7 +225,7 @@ public class PickupTests
     {
         Run();
         // RoadHang: the hang zone (x 6..16) holds gravity at 0; a jump there takes hangJumpDelta.
-        PlaceRoad("RoadHang", -4f);
+        Transform vine = PlaceRoad("RoadHang", -4f).Find("VineRoot/Vine");
         EngineHost.Wait(0.4f);
         Assert.True(Player.isHanging);
         Assert.True(Game.curGraity < Game.originGraity);
@@ -232,6 +242,10 @@ public class PickupTests
         EngineHost.Wait(0.2f);
         Assert.False(Player.isHanging);
         Assert.Equal(Game.originGraity, Game.curGraity);
+        // The vine, enabled again, swings once.
+        vine.gameObject.SetActive(false);
+        vine.gameObject.SetActive(true);
+        Assert.Equal(1, vine.DOKill());
 
         // RoadSlide: slideRunSpeed from x 8 to x 30.
         Run();
@@ -276,6 +290,10 @@ public class PickupTests
         // No sprint owned: the sprint offer.
         GameRunner.Click("SmallProp_2", 0.2f);
         Assert.NotNull(GameRunner.Active("SprintPanel"));
+        // Closed while it still slides in, it leaves the run going.
+        GameRunner.Click("Close_Btn", 1f);
+        Assert.Null(GameRunner.Active("SprintPanel"));
+        Assert.Equal(1f, Time.timeScale);
         GameRunner.AssertNoException();
     }
 

@@ -51,11 +51,13 @@ public class StartTests
         data.ChallengeTimesInfo[1] = 2;
         data.PassInfo[1] = 3;
         data.FinishTutorial = true;
+        data.Name = "比尔";
         data.SaveConfigData();
 
         GameRunner.Restart();
 
         data = DataCenter.Instance.PlayerData;
+        Assert.Equal("比尔", data.Name);
         Assert.Equal(321, data.GoldNum);
         Assert.Equal(45, data.DiamondNum);
         Assert.Equal(3, data.PhysicalNum);
@@ -65,6 +67,11 @@ public class StartTests
         Assert.Equal(3, data.Level);
         Assert.Equal("Lv. 5", GameRunner.Active("Empiric_Txt").GetComponent<Text>().text);
         Assert.Null(GameRunner.Active("TutorialPanel"));
+
+        // A reset profile is saved with its attempts refilled.
+        data.ReInitPlayerData();
+        GameRunner.Restart();
+        Assert.Equal(5, DataCenter.Instance.PlayerData.ChallengeTimesInfo[1]);
         GameRunner.AssertNoException();
     }
 
@@ -84,7 +91,8 @@ public class StartTests
 
         PlayerData data = DataCenter.Instance.PlayerData;
         Assert.Equal(7, data.PhysicalNum);
-        Assert.InRange((data.PhysicalTime - DateTime.Now).TotalSeconds, 200, 225);
+        // The next point comes when the 5 minutes begun 3 min 40 s ago are over.
+        Assert.InRange((data.PhysicalTime - DateTime.Now).TotalSeconds, 75, 81);
         // Same day: the spent attempts stay spent. Fewer saved passes than levels: kept, the rest locked.
         Assert.Equal(0, data.ChallengeTimesInfo[1]);
         Assert.Equal(data.maxPass, data.PassInfo.Count);
