@@ -62,7 +62,7 @@ public class UIDataManager : SingletonNoMono<UIDataManager>
                 pData.GoldNum += value;
                 break;
             case EnumDataDef.GoodItemType.Key:
-                pData.KeyNum += value;
+                pData.KeyNum = Mathf.Max(0, pData.KeyNum + value);
                 break;
             case EnumDataDef.GoodItemType.Material:
                 if (pData.MaterialsInfo.ContainsKey(type))

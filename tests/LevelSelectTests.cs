@@ -307,6 +307,15 @@ public class LevelSelectTests
         Assert.Equal(-1, data.PassInfo[5]);
         Assert.Equal(16, data.DiamondNum);
         Assert.Equal(1, data.MaterialsInfo[11]);
+
+        // 17 diamonds pay what is short, and no count is left below 0.
+        data.DiamondNum = 20;
+        GameRunner.Click("Sure_Btn");
+        GameRunner.Click("Unlock_Btn");
+        Assert.Equal(0, data.PassInfo[5]);
+        Assert.Equal(3, data.DiamondNum);
+        Assert.Equal(0, data.MaterialsInfo[12]);
+        Assert.Equal(0, data.KeyNum);
         GameRunner.AssertNoException();
     }
 }
