@@ -10,10 +10,10 @@ public class AudioManager : SingletonNoMono<AudioManager>
 /// loop or play-on-awake setting.
 /// </summary>
 public void RegisterAudio(EnumDataDef.AUDIO audioType,Transform sender,bool loop=false,bool isPlayOnAwake=false)
-{if(!AudioDic.ContainsKey(audioType)){GameObject audioTrans=new GameObject(string.Format("Audio_{0}",audioType.ToString()));
-audioTrans.transform.parent=sender;audioTrans.transform.position=sender.transform.position;
-AudioSource audio=audioTrans.AddComponent<AudioSource>();
-AudioItem audioItem=audioTrans.AddComponent<AudioItem>();audioItem.InitAudio(audioType,audio);
+{if(!AudioDic.ContainsKey(audioType)){GameObject audioGo=new GameObject(string.Format("Audio_{0}",audioType.ToString()));
+audioGo.transform.parent=sender;audioGo.transform.position=sender.transform.position;
+AudioSource audio=audioGo.AddComponent<AudioSource>();
+AudioItem audioItem=audioGo.AddComponent<AudioItem>();audioItem.InitAudio(audioType,audio);
 // The clip is loaded from Resources at "Audio/" plus the enum name, so each enum value must match
 // a clip file name.
 audio.clip=(AudioClip)Resources.Load(string.Format("Audio/{0}",audioType.ToString()),typeof(AudioClip));
@@ -37,5 +37,5 @@ if(null!=audioSource){isPlaying=audioSource.isPlaying;}}return isPlaying;}
 public void RemoveAudio(EnumDataDef.AUDIO audioType)
 {if(AudioDic.ContainsKey(audioType)){GameObject.Destroy(AudioDic[audioType].GetCurAudioTrans().gameObject);AudioDic.Remove(audioType);}}
 public void ClearAllAudio()
-{if(null!=AudioDic){foreach(KeyValuePair<EnumDataDef.AUDIO,AudioItem>audioGo in AudioDic)
-{GameObject.Destroy(audioGo.Value.GetCurAudioTrans().gameObject);}AudioDic.Clear();}}}
+{if(null!=AudioDic){foreach(KeyValuePair<EnumDataDef.AUDIO,AudioItem>entry in AudioDic)
+{GameObject.Destroy(entry.Value.GetCurAudioTrans().gameObject);}AudioDic.Clear();}}}

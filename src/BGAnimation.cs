@@ -4,22 +4,22 @@ public class BGAnimation : MonoBehaviour {
 
     public bool isRandomSpeed = false;
     public Vector3 moveDeltaPos = Vector3.zero;
-    Vector3[] randomPos;
+    Vector3[] speedOffsets;
     // Use this for initialization
     void Start ()
     {
         // One offset slot per child, indexed by child order; Update assumes the child count does
         // not change after Start.
-        randomPos = new Vector3[this.transform.childCount];
-        for (int i = 0; i < randomPos.Length; i++)
+        speedOffsets = new Vector3[this.transform.childCount];
+        for (int i = 0; i < speedOffsets.Length; i++)
         {
             if (isRandomSpeed)
             {
-                randomPos[i] = new Vector3(Random.Range(-0.05f, -0.025f), 0, 0);
+                speedOffsets[i] = new Vector3(Random.Range(-0.05f, -0.025f), 0, 0);
             }
             else
             {
-                randomPos[i] = Vector3.zero;
+                speedOffsets[i] = Vector3.zero;
             }
         }
     }
@@ -36,7 +36,7 @@ public class BGAnimation : MonoBehaviour {
         }
         for (int i=0;i<this.transform.childCount;i++)
         {
-            this.transform.GetChild(i).localPosition += (moveDeltaPos+randomPos[i])*Time.deltaTime;
+            this.transform.GetChild(i).localPosition += (moveDeltaPos+speedOffsets[i])*Time.deltaTime;
             if (this.transform.GetChild(i).localPosition.x<-9f)
             {
                 // A child past x = -9 jumps 20.48 right, so the layers loop without gaps as long

@@ -58,7 +58,7 @@ public class EffectManager : MonoBehaviour
             Debug.LogError("Effect prefab missing: " + EffectPath + type.ToString());
             return;
         }
-        GameObject effect = (GameObject)Instantiate(prefab);
+        GameObject effect = Instantiate(prefab);
         effect.name = type.ToString();
         if (isChild)
         {

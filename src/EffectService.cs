@@ -51,13 +51,11 @@ public class EffectService : SingletonNoMono<EffectService>
     /// </summary>
     private GameObject LoadModelEffect(string effectId)
     {
-        GameObject go = (GameObject)Resources.Load (string.Format ("Prefabs/Effect/Model/{0}", effectId));
-        return go;
+        return (GameObject)Resources.Load (string.Format ("Prefabs/Effect/Model/{0}", effectId));
     }
 
     private GameObject LoadEffectUI(string effectId)
     {
-        GameObject go = (GameObject)Resources.Load (string.Format ("Prefabs/Effect/UI/{0}", effectId));
-        return go;
+        return (GameObject)Resources.Load (string.Format ("Prefabs/Effect/UI/{0}", effectId));
     }
 }

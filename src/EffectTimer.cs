@@ -9,7 +9,7 @@ public void SetRecoverTime(Transform sender,float recoverTm,bool isChild)
 public void SetTime(float time){RecoverTm=time;}
 public bool GetIsChild(){return IsChild;}
 /// <summary>
-/// DoTime runs RecoverTm seconds later; calling this again before then queues another invocation.
+/// DoTime runs RecoverTm seconds later; a second call before then adds another pending invocation, but the first DoTime to run cancels it.
 /// </summary>
 public void CallRecoverEffect(){Invoke("DoTime",RecoverTm);}
 /// <summary>

@@ -24,7 +24,7 @@ public class GameUICommand
             Debug.LogError("Prefab not found: " + path);
             return null;
         }
-        GameObject go = Object.Instantiate(prefab) as GameObject;
+        GameObject go = Object.Instantiate(prefab);
         go.name = prefab.name;
         Transform trans = go.transform;
         if (null != parent)

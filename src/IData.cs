@@ -24,45 +24,45 @@ public class IData
 		TextAsset textAsset = UnityEngine.Resources.Load(fileName, typeof(TextAsset)) as TextAsset;
 		// Splitting on '\r' leaves '\n' at the start of each following CRLF line. Only the first
 		// cell is trimmed, so a line that is just "\n" counts as blank.
-		string[] array = textAsset.text.Split(new char[]
+		string[] lines = textAsset.text.Split(new char[]
 		{
 			'\r'
 		});
-		string[][] array2 = new string[array.Length][];
-		for (int i = 0; i < array.Length; i++)
+		string[][] rows = new string[lines.Length][];
+		for (int i = 0; i < lines.Length; i++)
 		{
-			array2[i] = array[i].Split(new char[]
+			rows[i] = lines[i].Split(new char[]
 			{
 				','
 			});
 		}
-		int num = array2.Length;
-		int num2 = array2[0].Length;
-		int num3 = 0;
-		this.DataRow = num - 1;
-		for (int j = 1; j < num; j++)
+		int rowCount = rows.Length;
+		int columnCount = rows[0].Length;
+		int headerRow = 0;
+		this.DataRow = rowCount - 1;
+		for (int j = 1; j < rowCount; j++)
 		{
-			if (array2[j][0] == "\n" || array2[j][0] == string.Empty)
+			if (rows[j][0] == "\n" || rows[j][0] == string.Empty)
 			{
-				num--;
-				this.DataRow = num - 1;
+				rowCount--;
+				this.DataRow = rowCount - 1;
 			}
 			else
 			{
-				string text = array2[j][0].Trim();
-				if (text == "Id")
+				string rowId = rows[j][0].Trim();
+				if (rowId == "Id")
 				{
-					num--;
-					this.DataRow = num - 1;
-					num3 = j;
+					rowCount--;
+					this.DataRow = rowCount - 1;
+					headerRow = j;
 				}
 				// Hashtable.Add throws on a duplicate key, and so does a row shorter than the
 				// header. The catch then skips the rest of that row, and earlier entries win.
 				try
 				{
-					for (int k = 1; k < num2; k++)
+					for (int k = 1; k < columnCount; k++)
 					{
-						this.DataTable.Add(array2[num3][k] + "_" + text, array2[j][k]);
+						this.DataTable.Add(rows[headerRow][k] + "_" + rowId, rows[j][k]);
 					}
 				}
 				catch

@@ -7,7 +7,6 @@ public class ImageManager : MonoSingleton<ImageManager> {
 
     public Sprite GetImage(string name)
     {
-        Sprite item_Sprite = Resources.Load<Sprite>("Image/" + name);
-        return item_Sprite;
+        return Resources.Load<Sprite>("Image/" + name);
     }
 }

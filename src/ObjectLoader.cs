@@ -12,8 +12,7 @@ public class ObjectLoader
 
 	public static ResGameObject LoadGameObject(string objPath)
 	{
-		ResGameObject resGameObject = ResGameObject.Create(objPath);
-		return resGameObject;
+		return ResGameObject.Create(objPath);
 
 	}
 

@@ -19,18 +19,18 @@ public class PoolsManager : MonoBehaviour {
 		// Each prefab gets its own pool. It preloads spawnAmount copies, keeps at most 5 live with
 		// first-in-first-out reuse, and culls despawned copies above 10.
 		foreach( Transform prefab in poolPrefab){
-			PrefabPool p = new PrefabPool (prefab);
-			p.preloadAmount = spawnAmount; 
-			p.cullDespawned  = true;
-			p.cullAbove = 10;
-			p.cullDelay = 1;
-			p.limitInstances =  true;
-			p.limitAmount = 5;
-			p.limitFIFO = true;
-			pool.CreatePrefabPool(p);
+			PrefabPool prefabPool = new PrefabPool (prefab);
+			prefabPool.preloadAmount = spawnAmount; 
+			prefabPool.cullDespawned  = true;
+			prefabPool.cullAbove = 10;
+			prefabPool.cullDelay = 1;
+			prefabPool.limitInstances =  true;
+			prefabPool.limitAmount = 5;
+			prefabPool.limitFIFO = true;
+			pool.CreatePrefabPool(prefabPool);
 
 		}
-		Transform TransformBer = PoolManager.Pools["ItemsPool"].prefabs ["Coin"];
+		Transform coinPrefab = PoolManager.Pools["ItemsPool"].prefabs ["Coin"];
 
 	}
 	

@@ -51,8 +51,8 @@ public class PropCheck : MonoBehaviour {
     }
 
     void MoveTo1 (object pro) {
-        GameObject ss = (GameObject) Instantiate (this.gameObject, this.gameObject.transform.position + new Vector3 (0, 1, 0), Quaternion.identity);
-        ss.transform.position = Vector3.MoveTowards (ss.transform.position, new Vector3 (0.6f, 6.7f, 8), 0.5f);
+        GameObject copy = (GameObject) Instantiate (this.gameObject, this.gameObject.transform.position + new Vector3 (0, 1, 0), Quaternion.identity);
+        copy.transform.position = Vector3.MoveTowards (copy.transform.position, new Vector3 (0.6f, 6.7f, 8), 0.5f);
     }
 
     private void OnTriggerExit (Collider col) {

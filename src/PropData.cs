@@ -60,86 +60,84 @@ public class PropData : IData
     {
         // Numeric getters here return 0 when the cell is blank or missing. Non-numeric text still
         // makes Parse throw.
-        string temp = GetProperty("CD", Id);
-        if (string.IsNullOrEmpty(temp))
+        string cell = GetProperty("CD", Id);
+        if (string.IsNullOrEmpty(cell))
         {
             return 0;
         }
-        return int.Parse(temp);
+        return int.Parse(cell);
     }
 
     //获取 VanishTime
     public float GetVanishTime(int ID)
     {
-        string temp = GetProperty("VanishTime", ID);
-        if (string.IsNullOrEmpty(temp))
+        string cell = GetProperty("VanishTime", ID);
+        if (string.IsNullOrEmpty(cell))
         {
             return 0;
         }
-        return float.Parse(temp);
+        return float.Parse(cell);
     }
 
     //获取 Consume
     public string GetConsume(int Id)
     {
         // Returned raw and unparsed, so it may be null or empty.
-        string temp = GetProperty("Consume", Id);
-
-        return temp;
+        return GetProperty("Consume", Id);
     }
 
     //获取 Time
     public float GetTime(int Id)
     {
-        string temp = GetProperty("Time", Id);
-        if (string.IsNullOrEmpty(temp))
+        string cell = GetProperty("Time", Id);
+        if (string.IsNullOrEmpty(cell))
         {
             return 0f;
         }
-        return float.Parse(temp);
+        return float.Parse(cell);
     }
 
     //获取 GetScore
     public int GetScore(int Id)
     {
-        string temp = GetProperty("GetScore", Id);
-        if (string.IsNullOrEmpty(temp))
+        string cell = GetProperty("GetScore", Id);
+        if (string.IsNullOrEmpty(cell))
         {
             return 0;
         }
-        return int.Parse(temp);
+        return int.Parse(cell);
     }
 
     //获取 GetHp
     public float GetHp(int Id)
     {
-        string temp = GetProperty("GetHp", Id);
-        if (string.IsNullOrEmpty(temp))
+        string cell = GetProperty("GetHp", Id);
+        if (string.IsNullOrEmpty(cell))
         {
             return 0;
         }
-        return float.Parse(temp);
+        return float.Parse(cell);
     }
 
     //获取 GetMp
     public float GetMp(int Id)
     {
-        string temp = GetProperty("GetMp", Id);
-        if (string.IsNullOrEmpty(temp))
+        string cell = GetProperty("GetMp", Id);
+        if (string.IsNullOrEmpty(cell))
         {
             return 0;
         }
-        return float.Parse(temp);
+        return float.Parse(cell);
     }
 
     //获取 GetGold
     public int GetGold(int Id)
     {
-        string temp = GetProperty("GetGold", Id);
-        if (string.IsNullOrEmpty(temp))
+        string cell = GetProperty("GetGold", Id);
+        if (string.IsNullOrEmpty(cell))
         {
             return 0;
         }
-        return int.Parse(temp);
+        return int.Parse(cell);
     }
 }

@@ -48,7 +48,7 @@ public class ResGameObject : ResObject
 
 	protected override bool OnInit()
 	{
-		bool flag = base.OnInit();
+		bool loaded = base.OnInit();
 		if (!string.IsNullOrEmpty(this.mPath))
 		{
 			this.mPrefab = Resources.Load<GameObject>(mPath);
@@ -56,12 +56,12 @@ public class ResGameObject : ResObject
 			{
 				// Instantiate names the copy with a "(Clone)" suffix; the next line restores the
 				// prefab's name.
-				this.mGameObject = (GameObject)UnityEngine.Object.Instantiate(this.mPrefab);
+				this.mGameObject = UnityEngine.Object.Instantiate(this.mPrefab);
 				this.mGameObject.name = this.mPrefab.name;
-				flag = true;
+				loaded = true;
 			}
 		}
-		return flag;
+		return loaded;
 	}
 
 	/// <summary>

@@ -32,16 +32,16 @@ public class ResMaterial : ResObject
 
 	protected override bool OnInit()
 	{
-		bool flag = base.OnInit();
+		bool loaded = base.OnInit();
 		if (!string.IsNullOrEmpty(this.mPath))
 		{
 			this.mMaterial = Resources.Load<Material>(mPath);
 			if (null != this.mMaterial)
 			{
-				flag = true;
+				loaded = true;
 			}
 		}
-		return flag;
+		return loaded;
 	}
 
 	/// <summary>

@@ -27,14 +27,14 @@ public class ResSprite : ResObject
     }
 
     protected override bool OnInit() {
-        bool flag = base.OnInit();
+        bool loaded = base.OnInit();
         if (!string.IsNullOrEmpty(this.mPath)) {
             this.mSprite = Resources.Load<Sprite>(mPath);
             if (null != this.mSprite) {
-                flag = true;
+                loaded = true;
             }
         }
-        return flag;
+        return loaded;
     }
 
     /// <summary>

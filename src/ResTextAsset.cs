@@ -32,16 +32,16 @@ public class ResTextAsset : ResObject
 
 	protected override bool OnInit()
 	{
-		bool flag = base.OnInit();
+		bool loaded = base.OnInit();
 		if (!string.IsNullOrEmpty(this.mPath))
 		{
 			this.mTextAsset = Resources.Load<TextAsset>(mPath);
 			if (null != this.mTextAsset)
 			{
-				flag = true;
+				loaded = true;
 			}
 		}
-		return flag;
+		return loaded;
 	}
 
 	/// <summary>

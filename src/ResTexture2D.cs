@@ -32,16 +32,16 @@ public class ResTexture2D : ResObject
 
 	protected override bool OnInit()
 	{
-		bool flag = base.OnInit();
+		bool loaded = base.OnInit();
 		if (!string.IsNullOrEmpty(this.mPath))
 		{
 			this.mTexture = Resources.Load<Texture2D>(mPath);
 			if (null != this.mTexture)
 			{
-				flag = true;
+				loaded = true;
 			}
 		}
-		return flag;
+		return loaded;
 	}
 
 	/// <summary>

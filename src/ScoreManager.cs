@@ -4,7 +4,7 @@ using UnityEngine.UI;
 public class ScoreManager : MonoBehaviour
 {
 	public static int score;        // The player's score.
-	Text text;                      // Reference to the Text component.
+	Text scoreText;                 // Reference to the Text component.
 	
 	
 	/// <summary>
@@ -13,7 +13,7 @@ public class ScoreManager : MonoBehaviour
 	void Awake ()
 	{
 		// Set up the reference.
-		text = GetComponent <Text> ();
+		scoreText = GetComponent <Text> ();
 		
 		// Reset the score.
 		score = 0;
@@ -22,6 +22,6 @@ public class ScoreManager : MonoBehaviour
 
 	void Update ()
 	{
-		text.text = "得分：" + score;
+		scoreText.text = "得分：" + score;
 	}
 }

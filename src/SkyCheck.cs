@@ -19,16 +19,16 @@ public class SkyCheck : MonoBehaviour
 	// Update is called once per frame
 	void Update () {
         // Only the x of the screen point is used; the depth is dropped.
-        Vector2 temPos = Camera.main.WorldToScreenPoint(SkyBg[1].transform.position);
-        if (temPos.x <= 0)
+        Vector2 screenPos = Camera.main.WorldToScreenPoint(SkyBg[1].transform.position);
+        if (screenPos.x <= 0)
         {
-            GameObject temSky = SkyBg[0];
+            GameObject firstSky = SkyBg[0];
             // The first panel goes 10.24 past the second and becomes the last, a rotation of a
             // three-element array, so SkyBg must hold at least three entries.
-            temSky.transform.position = SkyBg[1].transform.position + new Vector3(0, 0, 10.24f);
+            firstSky.transform.position = SkyBg[1].transform.position + new Vector3(0, 0, 10.24f);
             SkyBg[0] = SkyBg[1];
             SkyBg[1] = SkyBg[2];
-            SkyBg[2] = temSky;
+            SkyBg[2] = firstSky;
         }
         
     }

@@ -14,7 +14,7 @@ public class UIFps : MonoBehaviour
     // correct overall FPS even if the interval renders something like
     // 5.5 frames.
 
-    public Text guiText;
+    public Text fpsText;
     private float updateInterval = 0.5F;
 
     float accum = 0; // FPS accumulated over the interval
@@ -24,7 +24,7 @@ public class UIFps : MonoBehaviour
     void Start()
     {
         // With no Text assigned, the component is disabled so Update never runs.
-        if (!guiText)
+        if (!fpsText)
         {
             base.enabled = false;
             return;
@@ -35,8 +35,8 @@ public class UIFps : MonoBehaviour
     void Update()
     {
         timeleft -= Time.deltaTime;
-        // unscaledDeltaTime is real time, so it gives real frames per second at any timeScale,
-        // also 0 while the game is paused. For example, a 1/60 s frame gives 60.
+        // unscaledDeltaTime is real time, so each frame adds its real frames per second at any timeScale,
+        // also while the game is paused. For example, a 1/60 s frame adds 60.
         accum += (1f / Time.unscaledDeltaTime);
         ++frames;
 
@@ -44,7 +44,7 @@ public class UIFps : MonoBehaviour
         if (timeleft <= 0.0)
         {
             // display two fractional digits (f2 format)
-            guiText.text = "" + (accum / frames).ToString("f2");
+            fpsText.text = "" + (accum / frames).ToString("f2");
             timeleft = updateInterval;
             accum = 0.0F;
             frames = 0f;

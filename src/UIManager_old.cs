@@ -1,8 +1,8 @@
 using System;using System.Collections.Generic;using UnityEngine;using UnityEngine.SocialPlatforms;using UnityEngine.UI;
 public class UIManager_old:SingletonNoMono<UIManager_old>
-{static readonly string CommonPath="Prefabs/UI/{0}";GameObject CanvasTrans;
+{static readonly string CommonPath="Prefabs/UI/{0}";GameObject CanvasObj;
 Dictionary<EnumDataDef.UI_NAME,UIBoxBase>RegisteredUIDic=new Dictionary<EnumDataDef.UI_NAME,UIBoxBase>();
-public Transform GetCanvas(){if(null!=CanvasTrans){return CanvasTrans.transform;}return null;}
+public Transform GetCanvas(){if(null!=CanvasObj){return CanvasObj.transform;}return null;}
 List<UIBoxBase>mUIList=new List<UIBoxBase>();
 public void DeleteUI(UIBoxBase box){}
 public void DeleteUI(EnumDataDef.UI_NAME uiName)
@@ -41,10 +41,10 @@ public void Init(){InitUINeed();}
 /// scene loads, so later scenes should not add their own.
 /// </summary>
 public void InitUINeed()
-{Canvas canvas=GameObject.FindObjectOfType(typeof(Canvas))as Canvas;CanvasTrans=(null!=canvas)?canvas.gameObject:null;
-if(null==CanvasTrans){CanvasTrans=Resources.Load(string.Format(CommonPath,"Canvas"))as GameObject;
-CanvasTrans=GameObject.Instantiate(CanvasTrans,Vector3.zero,Quaternion.identity)as GameObject;CanvasTrans.name="Canvas";}
-GameObject.DontDestroyOnLoad(CanvasTrans);
-UnityEngine.EventSystems.EventSystem sys=GameObject.FindObjectOfType(typeof(UnityEngine.EventSystems.EventSystem))as UnityEngine.EventSystems.EventSystem;GameObject eventTrans=(null!=sys)?sys.gameObject:null;
-if(null==eventTrans){eventTrans=Resources.Load(string.Format(CommonPath,"EventSystem"))as GameObject;
-eventTrans=GameObject.Instantiate(eventTrans,Vector3.zero,Quaternion.identity)as GameObject;eventTrans.name="EventSystem";}GameObject.DontDestroyOnLoad(eventTrans);}}
+{Canvas canvas=GameObject.FindObjectOfType(typeof(Canvas))as Canvas;CanvasObj=(null!=canvas)?canvas.gameObject:null;
+if(null==CanvasObj){CanvasObj=Resources.Load(string.Format(CommonPath,"Canvas"))as GameObject;
+CanvasObj=GameObject.Instantiate(CanvasObj,Vector3.zero,Quaternion.identity)as GameObject;CanvasObj.name="Canvas";}
+GameObject.DontDestroyOnLoad(CanvasObj);
+UnityEngine.EventSystems.EventSystem sys=GameObject.FindObjectOfType(typeof(UnityEngine.EventSystems.EventSystem))as UnityEngine.EventSystems.EventSystem;GameObject eventSystemObj=(null!=sys)?sys.gameObject:null;
+if(null==eventSystemObj){eventSystemObj=Resources.Load(string.Format(CommonPath,"EventSystem"))as GameObject;
+eventSystemObj=GameObject.Instantiate(eventSystemObj,Vector3.zero,Quaternion.identity)as GameObject;eventSystemObj.name="EventSystem";}GameObject.DontDestroyOnLoad(eventSystemObj);}}

@@ -19,8 +19,7 @@ public class test : MonoBehaviour {
 	void Update () {
 
 
-        // The second assignment overwrites the first, so the seed ends up as the tick count, which
-        // is reset on every frame.
+        // The second assignment overwrites the first, so each frame the seed is set again to the tick count.
         UnityEngine.Random.seed = DateTime.Today.Millisecond;
         UnityEngine.Random.seed = Environment.TickCount;
 	}

@@ -174,15 +174,15 @@ public class LibraryTests
         Assert.Equal(new[] { 50f, 50f, 100f, 50f }, Of(gui.SetGUI(100f, 100f, 200f, 100f, 1024f, 768f, true)));
 
         UIFps fps = new GameObject("Fps", typeof(Text)).AddComponent<UIFps>();
-        fps.guiText = fps.GetComponent<Text>();
+        fps.fpsText = fps.GetComponent<Text>();
         UIFps idle = new GameObject("NoText").AddComponent<UIFps>();
         EngineHost.Wait(1f);
-        Assert.Equal("30.00", fps.guiText.text);
+        Assert.Equal("30.00", fps.fpsText.text);
         Assert.False(idle.enabled);
-        fps.guiText.text = "";
+        fps.fpsText.text = "";
         Time.timeScale = 0.5f;
         EngineHost.Wait(1.5f);
-        Assert.Equal("30.00", fps.guiText.text);
+        Assert.Equal("30.00", fps.fpsText.text);
         Time.timeScale = 1f;
 
         GameObject target = new GameObject("Target");
