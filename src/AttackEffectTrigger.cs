@@ -28,11 +28,11 @@ public class AttackEffectTrigger : MonoBehaviour {
             {
 
                 // Item-tagged colliders sit on a child, and the ObstacleBase is on its parent.
-                var Itemnew = colliders[i].transform.parent.GetComponent<ObstacleBase>();
+                var obstacle = colliders[i].transform.parent.GetComponent<ObstacleBase>();
                 // Dying obstacles have isActive cleared, so they are not hit twice.
-                if (Itemnew != null && Itemnew.isActive)
+                if (obstacle != null && obstacle.isActive)
                 {
-                    Itemnew.ItemBeAttack();
+                    obstacle.ItemBeAttack();
 
                 }
 

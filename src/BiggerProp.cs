@@ -7,9 +7,9 @@ public class BiggerProp : PropsBase {
         base.GetItem();
         SingletonNoMono<AudioManager>.Instance.PlayAudio(EnumDataDef.AUDIO.Coin2);
         // Growth lasts the prop table's time for this id.
-        float dryTime = PropData.Instance.GetTime(id);
+        float duration = PropData.Instance.GetTime(id);
 
-        PlayerController.Instance.Bigger(dryTime);
+        PlayerController.Instance.Bigger(duration);
         GameData.Instance.curBiggerNum++;
     }
 }

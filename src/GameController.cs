@@ -212,9 +212,9 @@ public class GameController : MonoBehaviour
                 reached = 0;
                 if (playerData.GameTempMaterials != null)
                 {
-                    foreach (int num in playerData.GameTempMaterials.Values)
+                    foreach (int materialCount in playerData.GameTempMaterials.Values)
                     {
-                        reached += num;
+                        reached += materialCount;
                     }
                 }
             }

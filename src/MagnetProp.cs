@@ -7,9 +7,9 @@ public class MagnetProp : PropsBase {
         base.GetItem();
         SingletonNoMono<AudioManager>.Instance.PlayAudio(EnumDataDef.AUDIO.Coin2);
         // The magnet lasts the prop table's time for this id.
-        float transportTime = PropData.Instance.GetTime(id);
+        float duration = PropData.Instance.GetTime(id);
 
-        PlayerController.Instance.Magnet(transportTime);
+        PlayerController.Instance.Magnet(duration);
         ItemEffect.Instance.PlayItemEffect(gameObject.transform.position);
         DataCenter.Instance.GameData.curMagnetNum++;
 

@@ -137,7 +137,7 @@ public class ObstacleBase :  ItemBase {
         isActive = false;
 
        // Kill score is looked up with this obstacle's id.
-       int Inc = MonsterData.Instance.GetKillScore(id);
+       int scoreGain = MonsterData.Instance.GetKillScore(id);
         if (DataCenter.Instance.IsBattleSpace)
         {
             int dropRate = MonsterData.Instance.GetDropRate(id);
@@ -159,12 +159,12 @@ public class ObstacleBase :  ItemBase {
                 trans.GetComponent<PropsBase>().UseAbsorbAnim(PlayerController.Instance.GetCurModelCharater().transform, 2f);
             }
             // Battle-space kills add to a separate credit total.
-            GameData.Instance.battleSpaceCredit += Inc;
+            GameData.Instance.battleSpaceCredit += scoreGain;
 
         }
         else
         {
-            GameData.Instance.curCredit += Inc;
+            GameData.Instance.curCredit += scoreGain;
         }
 
     }
@@ -183,8 +183,8 @@ public class ObstacleBase :  ItemBase {
         string[] strs = rangeContent.Split('-');
         float rangeLow = float.Parse(strs[0]);
         float rangeHight = float.Parse(strs[1]);
-        float charPosX = transform.position.x - charaPos.x;
-        if (charPosX >= rangeLow && charPosX <= rangeHight)
+        float offsetX = transform.position.x - charaPos.x;
+        if (offsetX >= rangeLow && offsetX <= rangeHight)
         {
             return true;
         }

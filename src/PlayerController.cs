@@ -58,7 +58,7 @@ public class PlayerController  : MonoBehaviour {
     public bool isGoingPath = false;
     //是否正在 返回道路 飞行中
     public bool isRebroningGoToRoad = false;
-    //是否正在 在道路上
+    //是否掉出道路
     public bool isOutOfRoad = false;
 
     //是否正在 藤蔓飞行中
@@ -102,8 +102,8 @@ public class PlayerController  : MonoBehaviour {
     private float timeSprint = 0;
     private float timeShield = 0;
 
-    Vector3 sunrise;
-    Vector3 sunset;
+    Vector3 flightStart;
+    Vector3 flightEnd;
     Vector3 centerDelta;
 
     float startTime;
@@ -356,7 +356,7 @@ public class PlayerController  : MonoBehaviour {
             return;
         }
         //摄像机跟随
-        CameraFollow.instace.UpdatePos(new Vector3(this.transform.position.x, this.transform.position.y, this.transform.position.z), character.isGrounded);
+        CameraFollow.instace.UpdatePos(this.transform.position, character.isGrounded);
 
         // The flight states return before gravity, landing and Move run, so their own motion is
         // the only thing that moves the player.
@@ -377,29 +377,30 @@ public class PlayerController  : MonoBehaviour {
         {
             return;
         }
-        //是否触发匀速前进
+        //是否正在 藤蔓飞行中
         else if (isSling)
         {
             return;
         }
+        //是否触发匀速前进
         else if (isGotoTarget)
         {
 			// Moves along an arc, not a straight line. The midpoint is lowered by centerDelta, and
-			// both ends are slerped as vectors from that lowered center. Example: sunrise (0,0,0),
-			// sunset (10,0,0), centerDelta (0,0.1,0) give mid (5,-0.1,0) and ends (-5,0.1,0) and
+			// both ends are slerped as vectors from that lowered center. Example: flightStart (0,0,0),
+			// flightEnd (10,0,0), centerDelta (0,0.1,0) give mid (5,-0.1,0) and ends (-5,0.1,0) and
 			// (5,0.1,0). At halfway the position is about (5,4.9,0), so a larger cruveValue gives
 			// a flatter arc.
-			Vector3 mid = (sunrise + sunset) * 0.5f;
+			Vector3 mid = (flightStart + flightEnd) * 0.5f;
 			mid -= centerDelta;
 
-			Vector3 riseRelCenter = sunrise - mid;
-			Vector3 setRelCenter = sunset - mid;
+			Vector3 startRelCenter = flightStart - mid;
+			Vector3 endRelCenter = flightEnd - mid;
 
 			// Vector3.Slerp clamps t to 0..1, so an overshoot past journeyTime lands exactly on
-			// sunset and the check below then ends the flight. useTime must be above zero, or this
+			// flightEnd and the check below then ends the flight. useTime must be above zero, or this
 			// division yields NaN or infinity.
 			float fracComplete = (Time.time - startTime) / journeyTime;
-			this.transform.position = Vector3.Slerp( riseRelCenter, setRelCenter, fracComplete );
+			this.transform.position = Vector3.Slerp( startRelCenter, endRelCenter, fracComplete );
 			this.transform.position += mid;
 			if(fracComplete >= 1){
 				isGotoTarget = false;
@@ -649,8 +650,8 @@ public class PlayerController  : MonoBehaviour {
     public void GoToTarget(Vector3 delta,float cruveValue = 0.1f,float useTime = 1f)
 	{
         startTime = Time.time;
-        sunset = delta;
-        sunrise = this.transform.position;
+        flightEnd = delta;
+        flightStart = this.transform.position;
         centerDelta = new Vector3(0,cruveValue,0);
         journeyTime = useTime;
         isGotoTarget = true;
@@ -1004,7 +1005,7 @@ public class PlayerController  : MonoBehaviour {
     public void TouchObstacle(bool beHit)
     {
         int charactorIDType = DataCenter.Instance.PlayerData.SelecCorrect;
-        if (charactorIDType == 1)  //哈娜
+        if (charactorIDType == (int)EnumDataDef.RoleID.HANA)  //哈娜
             SingletonNoMono<AudioManager>.Instance.PlayAudio(EnumDataDef.AUDIO.Injured);
         else
             SingletonNoMono<AudioManager>.Instance.PlayAudio(EnumDataDef.AUDIO.Injured2);
@@ -1038,8 +1039,8 @@ public class PlayerController  : MonoBehaviour {
         EffectManager.Instance.RegisterEffect(EnumDataDef.EFFECT.E_P_feixing_0041, this.transform, true, true);
         // Each role must register every effect that getEffectType can return for it, or the attack
         // effects have nothing to play.
-        EnumDataDef.RoleID roleId = (EnumDataDef.RoleID)DataCenter.Instance.PlayerData.SelecCorrect;
-        switch (roleId)
+        EnumDataDef.RoleID role = (EnumDataDef.RoleID)DataCenter.Instance.PlayerData.SelecCorrect;
+        switch (role)
         {
             case EnumDataDef.RoleID.HANA:
                 EffectManager.Instance.RegisterEffect(EnumDataDef.EFFECT.E_P_hanagongji_0020, this.transform, true, false);
@@ -1095,9 +1096,9 @@ public class PlayerController  : MonoBehaviour {
     /// </summary>
     public EnumDataDef.EFFECT getEffectType(int attack)
     {
-        EnumDataDef.RoleID roleId = (EnumDataDef.RoleID)DataCenter.Instance.PlayerData.SelecCorrect;
+        EnumDataDef.RoleID role = (EnumDataDef.RoleID)DataCenter.Instance.PlayerData.SelecCorrect;
         EnumDataDef.EFFECT effectType = EnumDataDef.EFFECT.NAGATIVE;
-        switch (roleId)
+        switch (role)
         {
             case EnumDataDef.RoleID.HANA:
                 if (attack == 1)
@@ -1362,11 +1363,11 @@ public class PlayerController  : MonoBehaviour {
         int charactorIDType = DataCenter.Instance.PlayerData.SelecCorrect;
         EnumDataDef.AUDIO AUDIOType;
         // SelecCorrect 1, 2 and any other value select three separate sound sets.
-        if (charactorIDType == 1)  //哈娜
+        if (charactorIDType == (int)EnumDataDef.RoleID.HANA)  //哈娜
         {
             AUDIOType = EnumDataDef.AUDIO.Attack1;
         }
-        else if (charactorIDType == 2) //士兵
+        else if (charactorIDType == (int)EnumDataDef.RoleID.ZOMBILL) //士兵
         {
             AUDIOType = EnumDataDef.AUDIO.Attack2_1;
         }
@@ -1384,11 +1385,11 @@ public class PlayerController  : MonoBehaviour {
     {
         int charactorIDType = DataCenter.Instance.PlayerData.SelecCorrect;
         EnumDataDef.AUDIO AUDIOType;
-        if (charactorIDType == 1)  //哈娜
+        if (charactorIDType == (int)EnumDataDef.RoleID.HANA)  //哈娜
         {
             AUDIOType = EnumDataDef.AUDIO.Attack1_2;
         }
-        else if (charactorIDType == 2) //士兵
+        else if (charactorIDType == (int)EnumDataDef.RoleID.ZOMBILL) //士兵
         {
             AUDIOType = EnumDataDef.AUDIO.Attack2_2;
         }
@@ -1406,11 +1407,11 @@ public class PlayerController  : MonoBehaviour {
     {
         int charactorIDType = DataCenter.Instance.PlayerData.SelecCorrect;
         EnumDataDef.AUDIO AUDIOType;
-        if (charactorIDType == 1)  //哈娜
+        if (charactorIDType == (int)EnumDataDef.RoleID.HANA)  //哈娜
         {
             AUDIOType = EnumDataDef.AUDIO.Attack1_3;
         }
-        else if (charactorIDType == 2) //士兵
+        else if (charactorIDType == (int)EnumDataDef.RoleID.ZOMBILL) //士兵
         {
             AUDIOType = EnumDataDef.AUDIO.Attack2_3;
         }

@@ -24,7 +24,7 @@ public class PropManager : MonoBehaviour {
 				pos.z += spacing;
 				pos.y =yP - (Mathf.Pow(pos.z-zP,2)/(num));
 
-				GameObject g = (GameObject)GameObject.Instantiate(go.gameObject,pos,Quaternion.identity);
+				GameObject.Instantiate(go.gameObject,pos,Quaternion.identity);
 			}
 		}
 	}
@@ -36,7 +36,7 @@ public class PropManager : MonoBehaviour {
 			for(int i =0 ; i < num;++ i){
 				pos.z += spacing;
 				pos.y =yP - (Mathf.Pow(pos.z-zP,2)/num);
-				GameObject g = (GameObject)GameObject.Instantiate(go.gameObject,pos,Quaternion.identity);
+				GameObject.Instantiate(go.gameObject,pos,Quaternion.identity);
 			}
 		}
 	}
@@ -47,7 +47,7 @@ public class PropManager : MonoBehaviour {
 			// between coin edges.
 			float width = go.GetComponent<MeshFilter>().mesh.bounds.size.x*go.transform.localScale.x + spacing;
 			for(int i =0 ; i < num;++ i){
-				GameObject g = (GameObject)GameObject.Instantiate(go.gameObject,pos,Quaternion.identity);
+				GameObject.Instantiate(go.gameObject,pos,Quaternion.identity);
 				pos.z += width;
 			}
 		}
@@ -59,7 +59,7 @@ public class PropManager : MonoBehaviour {
 			float height = go.GetComponent<MeshFilter>().mesh.bounds.size.y*go.transform.localScale.y + spacing;
 			for(int r =0 ; r < row;++ r){
 				for(int i =0 ; i < col;++ i){
-					GameObject g = (GameObject)GameObject.Instantiate(go.gameObject,pos,Quaternion.identity);
+					GameObject.Instantiate(go.gameObject,pos,Quaternion.identity);
 					pos.z += width;
 				}
 				// Rows snake back and forth: undo the step past the last coin, rise one row, and
@@ -76,13 +76,13 @@ public class PropManager : MonoBehaviour {
 		if(go != null){
 			float width = go.GetComponent<MeshFilter>().mesh.bounds.size.x*go.transform.localScale.x + spacing;
 			float height = go.GetComponent<MeshFilter>().mesh.bounds.size.y*go.transform.localScale.y + spacing;
-			int sum = num;
+			int rowCoins = num;
 			for(int r =0 ; r <num;++ r){
-				for(int i =0 ; i < sum;++ i){
-					GameObject g = (GameObject)GameObject.Instantiate(go.gameObject,pos,Quaternion.identity);
+				for(int i =0 ; i < rowCoins;++ i){
+					GameObject.Instantiate(go.gameObject,pos,Quaternion.identity);
 					pos.z += width;
 				}
-				sum--;
+				rowCoins--;
 				// Each row loses one coin and starts half a step inward, so rows stay centred.
 				// With num 3 and width 1, rows sit at z 0,1,2, then 1.5,0.5, then 1.
 				pos.z -= width*1.5f;
@@ -107,7 +107,7 @@ public class PropManager : MonoBehaviour {
 			float width = go.GetComponent<MeshFilter>().mesh.bounds.size.x*go.transform.localScale.x + spacing;
 			float height= go.GetComponent<MeshFilter>().mesh.bounds.size.y*go.transform.localScale.y + spacing;
 			for(int  i=0 ; i<num;++i){
-				GameObject g = (GameObject)GameObject.Instantiate(go.gameObject,pos,Quaternion.identity);
+				GameObject.Instantiate(go.gameObject,pos,Quaternion.identity);
 				pos.y += height;
 			}
 			pos.y -= height*2;
@@ -134,7 +134,7 @@ public class PropManager : MonoBehaviour {
 			float width = go.GetComponent<MeshFilter>().mesh.bounds.size.x*go.transform.localScale.x + spacing;
 			float height= go.GetComponent<MeshFilter>().mesh.bounds.size.y*go.transform.localScale.y + spacing;
 			for(int  i=0 ; i<num;++i){
-				GameObject g = (GameObject)GameObject.Instantiate(go.gameObject,pos,Quaternion.identity);
+				GameObject.Instantiate(go.gameObject,pos,Quaternion.identity);
 				pos.z += width;
 			}
 			pos.z -= width*2;
@@ -163,7 +163,7 @@ public class PropManager : MonoBehaviour {
 			pos.z += spacing;
 			pos.y =yP - (Mathf.Pow(pos.z-zP,2)/(num));
 			
-			GameObject g = (GameObject)GameObject.Instantiate(go.gameObject,pos,Quaternion.identity);
+			GameObject.Instantiate(go.gameObject,pos,Quaternion.identity);
 		}
 	}
 	public void LoadCoinMethodLeft(Transform go, Vector3 pos, int num, float spacing){
@@ -174,7 +174,7 @@ public class PropManager : MonoBehaviour {
 			pos.z += spacing;
 			pos.y =yP - (Mathf.Pow(pos.z-zP,2)/(num));
 			
-			GameObject g = (GameObject)GameObject.Instantiate(go.gameObject,pos,Quaternion.identity);
+			GameObject.Instantiate(go.gameObject,pos,Quaternion.identity);
 		}
 	}
 	public void LoadCoinMethodA(Transform go, Vector3 pos, int num, float spacing){
@@ -185,7 +185,7 @@ public class PropManager : MonoBehaviour {
 			pos.z += spacing;
 			pos.y =yP - (Mathf.Pow(pos.z-zP,2)/(num));
 			
-			GameObject g = (GameObject)GameObject.Instantiate(go.gameObject,pos,Quaternion.identity);
+			GameObject.Instantiate(go.gameObject,pos,Quaternion.identity);
 		}
 	}
 
@@ -197,7 +197,7 @@ public class PropManager : MonoBehaviour {
 			pos.z += spacing;
 			pos.y =yP - (Mathf.Pow(pos.z-zP,2)/(num));
 			
-			GameObject g = (GameObject)GameObject.Instantiate(go.gameObject,pos,Quaternion.identity);
+			GameObject.Instantiate(go.gameObject,pos,Quaternion.identity);
 		}
 	}
 	

@@ -35,7 +35,7 @@ public class Section : MonoBehaviour
     /// </summary>
     public float sectionLen;
 
-    private RoadBase roadTemp;
+    private RoadBase spawnedRoadBase;
 
     List<Transform> roadList = new List<Transform>();
     /// <summary>
@@ -197,7 +197,7 @@ public class Section : MonoBehaviour
         string content = ItemGroupData.Instance.GetContent(int.Parse(ID));
         //根据‘|’拉出Item信息
 
-        List<ItemContentStru> tempList = new List<ItemContentStru>();
+        List<ItemContentStru> parsedItems = new List<ItemContentStru>();
         // Records are split by '|' and fields by '^', as
         // name^x*y*z^qx*qy*qz*qw[^sx*sy*sz[^other]]. A missing position or rotation field throws.
         string[] groupItemInfo = content.Split('|');
@@ -207,17 +207,14 @@ public class Section : MonoBehaviour
             string[] infos = groupItemInfo[i].Split('^');
             ItemContentStru newItem = new ItemContentStru();
             newItem.prefabName = infos[0];
-            string[] tempInfos = infos[1].Split('*');
-            Vector3 tPos = new Vector3(float.Parse(tempInfos[0]), float.Parse(tempInfos[1]), float.Parse(tempInfos[2]));
-            newItem.pos = tPos;
-            tempInfos = infos[2].Split('*');
-            Quaternion tRotate = new Quaternion(float.Parse(tempInfos[0]), float.Parse(tempInfos[1]), float.Parse(tempInfos[2]), float.Parse(tempInfos[3]));
-            newItem.rotate = tRotate;
+            string[] numbers = infos[1].Split('*');
+            newItem.pos = new Vector3(float.Parse(numbers[0]), float.Parse(numbers[1]), float.Parse(numbers[2]));
+            numbers = infos[2].Split('*');
+            newItem.rotate = new Quaternion(float.Parse(numbers[0]), float.Parse(numbers[1]), float.Parse(numbers[2]), float.Parse(numbers[3]));
             if (infos.Length >= 4)
             {
-                tempInfos = infos[3].Split('*');
-                Vector3 tScale = new Vector3(float.Parse(tempInfos[0]), float.Parse(tempInfos[1]), float.Parse(tempInfos[2]));
-                newItem.scale = tScale;
+                numbers = infos[3].Split('*');
+                newItem.scale = new Vector3(float.Parse(numbers[0]), float.Parse(numbers[1]), float.Parse(numbers[2]));
             }
             else
             {
@@ -232,26 +229,26 @@ public class Section : MonoBehaviour
             {
                 newItem.otherInfo = string.Empty;
             }
-            tempList.Add(newItem);
+            parsedItems.Add(newItem);
         }
         // Items are placed in this new node's local space. GenerateSectionByID then places the
         // node inside the section.
-        GameObject obj = new GameObject();
-        obj.name = "ItemGruopGO:" + ID;
-        for (int i = 0; i < tempList.Count; i++)
+        GameObject groupObject = new GameObject();
+        groupObject.name = "ItemGruopGO:" + ID;
+        for (int i = 0; i < parsedItems.Count; i++)
         {
-            Transform cube = itemPool.Spawn(tempList[i].prefabName);
-            cube.parent = obj.transform;
-            cube.localPosition = tempList[i].pos;
-            cube.localRotation = tempList[i].rotate;
-            cube.localScale = tempList[i].scale;
-            ItemOtherInfo.Instance.SetOtherInfoOfTrans(cube, tempList[i].otherInfo);
+            Transform itemTrans = itemPool.Spawn(parsedItems[i].prefabName);
+            itemTrans.parent = groupObject.transform;
+            itemTrans.localPosition = parsedItems[i].pos;
+            itemTrans.localRotation = parsedItems[i].rotate;
+            itemTrans.localScale = parsedItems[i].scale;
+            ItemOtherInfo.Instance.SetOtherInfoOfTrans(itemTrans, parsedItems[i].otherInfo);
             // Init runs after the transform and extra info are set, so it sees the final
             // placement.
-            cube.GetComponent<ItemBase>().Init();
-            itemList.Add(cube);
+            itemTrans.GetComponent<ItemBase>().Init();
+            itemList.Add(itemTrans);
         }
-        return obj.transform;
+        return groupObject.transform;
     }
 
     /// <summary>
@@ -263,7 +260,7 @@ public class Section : MonoBehaviour
     {
         // Road records use only name, position and rotation, and scale is left as spawned.
         string content = RoadGroupData.Instance.GetContent(int.Parse(ID));
-        List<ItemContentStru> tempList = new List<ItemContentStru>();
+        List<ItemContentStru> parsedItems = new List<ItemContentStru>();
         string[] groupItemInfo = content.Split('|');
         for (int i = 0; i < groupItemInfo.Length; i++)
         {
@@ -271,33 +268,31 @@ public class Section : MonoBehaviour
             string[] infos = groupItemInfo[i].Split('^');
             ItemContentStru newItem = new ItemContentStru();
             newItem.prefabName = infos[0];
-            string[] tempInfos = infos[1].Split('*');
-            Vector3 tPos = new Vector3(float.Parse(tempInfos[0]), float.Parse(tempInfos[1]), float.Parse(tempInfos[2]));
-            newItem.pos = tPos;
-            tempInfos = infos[2].Split('*');
-            Quaternion tRotate = new Quaternion(float.Parse(tempInfos[0]), float.Parse(tempInfos[1]), float.Parse(tempInfos[2]), float.Parse(tempInfos[3]));
-            newItem.rotate = tRotate;
-            tempList.Add(newItem);
+            string[] numbers = infos[1].Split('*');
+            newItem.pos = new Vector3(float.Parse(numbers[0]), float.Parse(numbers[1]), float.Parse(numbers[2]));
+            numbers = infos[2].Split('*');
+            newItem.rotate = new Quaternion(float.Parse(numbers[0]), float.Parse(numbers[1]), float.Parse(numbers[2]), float.Parse(numbers[3]));
+            parsedItems.Add(newItem);
         }
-        GameObject obj = new GameObject();
-        obj.name = "RoadGroup:" + ID;
-        for (int i = 0; i < tempList.Count; i++)
+        GameObject groupObject = new GameObject();
+        groupObject.name = "RoadGroup:" + ID;
+        for (int i = 0; i < parsedItems.Count; i++)
         {
-            ItemContentStru item = tempList[i];
+            ItemContentStru item = parsedItems[i];
             Transform road = roadPool.Spawn(item.prefabName);
-            roadTemp = road.GetComponent<RoadBase>();
-            road.parent = obj.transform;
+            spawnedRoadBase = road.GetComponent<RoadBase>();
+            road.parent = groupObject.transform;
             road.localPosition = item.pos;
             road.localRotation = item.rotate;
             roadList.Add(road);
-            roadTemp.Init();
+            spawnedRoadBase.Init();
             // Only roads that have a safe reborn point add one to the section list.
-            if (roadTemp.roadSafeRebornPoint != null)
+            if (spawnedRoadBase.roadSafeRebornPoint != null)
             {
-                roadSafeRebornPointList.Add(roadTemp.roadSafeRebornPoint);
+                roadSafeRebornPointList.Add(spawnedRoadBase.roadSafeRebornPoint);
             }
         }
-        return obj.transform;
+        return groupObject.transform;
     }
 
     /// <summary>
@@ -311,7 +306,7 @@ public class Section : MonoBehaviour
         string content = SectionData.Instance.GetContent(int.Parse(ID));
         //根据‘|’拉出Item信息
 
-        List<ItemContentStru> tempList = new List<ItemContentStru>();
+        List<ItemContentStru> parsedItems = new List<ItemContentStru>();
         // In section records the prefab name is "Kind:ID". For example, "RoadGroup:12" builds road
         // group 12, matching the names given to the group nodes.
         string[] groupItemInfo = content.Split('|');
@@ -321,13 +316,11 @@ public class Section : MonoBehaviour
             string[] infos = groupItemInfo[i].Split('^');
             ItemContentStru newItem = new ItemContentStru();
             newItem.prefabName = infos[0];
-            string[] tempInfos = infos[1].Split('*');
-            Vector3 tPos = new Vector3(float.Parse(tempInfos[0]), float.Parse(tempInfos[1]), float.Parse(tempInfos[2]));
-            newItem.pos = tPos;
-            tempInfos = infos[2].Split('*');
-            Quaternion tRotate = new Quaternion(float.Parse(tempInfos[0]), float.Parse(tempInfos[1]), float.Parse(tempInfos[2]), float.Parse(tempInfos[3]));
-            newItem.rotate = tRotate;
-            tempList.Add(newItem);
+            string[] numbers = infos[1].Split('*');
+            newItem.pos = new Vector3(float.Parse(numbers[0]), float.Parse(numbers[1]), float.Parse(numbers[2]));
+            numbers = infos[2].Split('*');
+            newItem.rotate = new Quaternion(float.Parse(numbers[0]), float.Parse(numbers[1]), float.Parse(numbers[2]), float.Parse(numbers[3]));
+            parsedItems.Add(newItem);
         }
         // The section reuses its own GameObject as the root and renames it after the ID.
         GameObject sectionGameObject = this.gameObject;
@@ -340,19 +333,18 @@ public class Section : MonoBehaviour
         {
             Debug.Log("Section:126");
         }
-        for (int i = 0; i < tempList.Count; i++)
+        for (int i = 0; i < parsedItems.Count; i++)
         {
-            ItemContentStru item = tempList[i];
-            string information = item.prefabName;
-            string[] tInfo = information.Split(':');
-            Transform tTransform = null;
-            if(tInfo[0] == "ItemGruopGO")
+            ItemContentStru item = parsedItems[i];
+            string[] kindAndId = item.prefabName.Split(':');
+            Transform groupTransform = null;
+            if(kindAndId[0] == "ItemGruopGO")
             {
-                tTransform = GenerateItemGroupByID(tInfo[1]);
+                groupTransform = GenerateItemGroupByID(kindAndId[1]);
             }
-            else if(tInfo[0] == "RoadGroup")
+            else if(kindAndId[0] == "RoadGroup")
             {
-                tTransform = GenerateRoadGroupObjectByID(tInfo[1]);
+                groupTransform = GenerateRoadGroupObjectByID(kindAndId[1]);
             }
             else
             {
@@ -363,9 +355,9 @@ public class Section : MonoBehaviour
             }
             // Each group is placed by the section record's position and rotation, relative to the
             // section.
-            tTransform.parent = sectionGameObject.transform;
-            tTransform.localPosition = item.pos;
-            tTransform.localRotation = item.rotate;
+            groupTransform.parent = sectionGameObject.transform;
+            groupTransform.localPosition = item.pos;
+            groupTransform.localRotation = item.rotate;
         }
         return sectionGameObject.transform;
     }

@@ -16,9 +16,9 @@ public class ShieldProp : PropsBase {
         base.GetItem();
         SingletonNoMono<AudioManager>.Instance.PlayAudio(EnumDataDef.AUDIO.Coin2);
         // While the shield lasts, obstacles are knocked away instead of hurting the player.
-        float exceedTime = PropData.Instance.GetTime(id);
+        float duration = PropData.Instance.GetTime(id);
 
-        PlayerController.Instance.Shield(exceedTime);
+        PlayerController.Instance.Shield(duration);
         DataCenter.Instance.GameData.curShieldNum++;
         ItemEffect.Instance.PlayItemEffect(gameObject.transform.position);
     }

@@ -169,32 +169,32 @@ public class SkullBaseObs : ObstacleBase
         {
             Transform modelTrans = PlayerController.Instance.GetCurModelCharater().transform;
             Vector3 worldPos = modelTrans.position;
-            DamageData temData = new DamageData();
+            DamageData damageData = new DamageData();
             if (attackDis <= PerfectDis)
             {
                 GameData.Instance.AttackDamageType = EnumDataDef.AttackDamageType.PerfectAttack;
                 // The streak is increased before the lookup, so the first perfect in a row asks
                 // for index 1, the next for 2, and so on.
                 int curIndex = ++DataCenter.Instance.PlayerData.PerfectAttackCount;
-                temData.Credit = ComboData.Instance.GetPrefectPlus(curIndex);
-                GameData.Instance.curCredit += temData.Credit;
+                damageData.Credit = ComboData.Instance.GetPrefectPlus(curIndex);
+                GameData.Instance.curCredit += damageData.Credit;
 
                 // Only a perfect hit restores HP, by the monster's kill reply.
                 GameData.Instance.curHP += MonsterData.Instance.GetKillReply(id);
                 // The panel is hidden first so that showing it again refreshes it with the new
                 // credit.
                 SingletonNoMono<UIManager_old>.Instance.HideUI(EnumDataDef.UI_NAME.DamageUIPanel);
-                SingletonNoMono<UIManager_old>.Instance.ShowUI(EnumDataDef.UI_NAME.DamageUIPanel, null, temData);
+                SingletonNoMono<UIManager_old>.Instance.ShowUI(EnumDataDef.UI_NAME.DamageUIPanel, null, damageData);
             }
             else if (attackDis <= GreatDis && attackDis > PerfectDis)
             {
                 GameData.Instance.AttackDamageType = EnumDataDef.AttackDamageType.GreatAttack;
                 // A great hit ends the perfect streak and always takes the first great bonus tier.
                 DataCenter.Instance.PlayerData.PerfectAttackCount = 0;
-                temData.Credit = ComboData.Instance.GetGreatPlus(1);
-                GameData.Instance.curCredit += temData.Credit;
+                damageData.Credit = ComboData.Instance.GetGreatPlus(1);
+                GameData.Instance.curCredit += damageData.Credit;
                 SingletonNoMono<UIManager_old>.Instance.HideUI(EnumDataDef.UI_NAME.DamageUIPanel);
-                SingletonNoMono<UIManager_old>.Instance.ShowUI(EnumDataDef.UI_NAME.DamageUIPanel, null, temData);
+                SingletonNoMono<UIManager_old>.Instance.ShowUI(EnumDataDef.UI_NAME.DamageUIPanel, null, damageData);
             }
         }
         else

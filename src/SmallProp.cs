@@ -52,13 +52,13 @@ public class SmallProp : MonoBehaviour {
         // While disabled, the mask drains from full to empty over the cooldown and is hidden once
         // it has elapsed.
         if (!m_bEnable) {
-            float fdeltaTime = Time.time - m_fCDStartTime;
-            if (fdeltaTime > m_fCDTime) {
+            float fElapsedTime = Time.time - m_fCDStartTime;
+            if (fElapsedTime > m_fCDTime) {
                 m_bEnable = true;
                 m_iCDImg.gameObject.SetActive(false);
             }
             // Example: a 10 s cooldown that is 2.5 s in gives fillAmount 0.75.
-            m_iCDImg.fillAmount = 1 - fdeltaTime / m_fCDTime;
+            m_iCDImg.fillAmount = 1 - fElapsedTime / m_fCDTime;
         }
     }
 

@@ -76,13 +76,13 @@ public class SmallPropGame : MonoBehaviour {
     // 显示CD
     void LateUpdate() {
         if (!m_bEnable) {
-            float fdeltaTime = Time.time - m_fCDStartTime;
-            if (fdeltaTime > m_fCDTime) {
+            float fElapsedTime = Time.time - m_fCDStartTime;
+            if (fElapsedTime > m_fCDTime) {
                 m_bEnable = true;
                 m_CD_Img.gameObject.SetActive(false);
             }
             // Example: 5 s into an 8 s cooldown gives fillAmount 0.375.
-            m_CD_Img.fillAmount = 1 - fdeltaTime / m_fCDTime;
+            m_CD_Img.fillAmount = 1 - fElapsedTime / m_fCDTime;
         }
     }
 
@@ -101,10 +101,10 @@ public class SmallPropGame : MonoBehaviour {
         if (PlayerData.Instance.VictoryPanel_flag || !MonoSingleton<TutorialManager>.Instance.pFinish) return; 
         SingletonNoMono<AudioManager>.Instance.PlayAudio(EnumDataDef.AUDIO.Button);
         
-        bool ouncoughtuse= EnableUse();
+        bool canUse= EnableUse();
         // A cooling-down button does nothing; only a missing item or too few diamonds opens a
         // prompt.
-        if (m_bEnable && ouncoughtuse) {
+        if (m_bEnable && canUse) {
             // The result is not checked here; EnableUse has just confirmed one of the payment
             // paths applies.
             PayUseProp();                                       //支付、扣除道具            
@@ -112,7 +112,7 @@ public class SmallPropGame : MonoBehaviour {
             int cdTime = PropData.Instance.GetCdTime(Id);       //获得CD时间
             Debug.Log("cd = " + cdTime);
             SetCD(cdTime);                                      //设置CD
-        } else if(!ouncoughtuse){
+        } else if(!canUse){
             AlertUI();
         }
     }

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-//问题刺球动画实现
+//刺球动画实现
 public class SpikyBallObs : ObstacleBase {
 
     public string spilyAnimationState;

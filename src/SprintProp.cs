@@ -8,8 +8,8 @@ public class SprintProp : PropsBase {
     {
         base.GetItem();
         SingletonNoMono<AudioManager>.Instance.PlayAudio(EnumDataDef.AUDIO.Coin2);
-        float spurnTime = PropData.Instance.GetTime(id);
-        Debug.Log("SprintProp=" + spurnTime);
+        float duration = PropData.Instance.GetTime(id);
+        Debug.Log("SprintProp=" + duration);
 
         // Speed and duration come from GameData, not from the prop table time read above.
         PlayerController.Instance.Sprint(DataCenter.Instance.GameData.dashRunSpeedMulti, DataCenter.Instance.GameData.dashTime);

@@ -18,13 +18,13 @@ public class UIDataManager : SingletonNoMono<UIDataManager>
 
     public void UseBigProp(EnumDataDef.PropType propType)
     {
-        int propLevel = 0;
+        int propId = 0;
         switch (propType)
         {
             case EnumDataDef.PropType.Blood:
             {
-                propLevel = (int)propType;
-                float buffHp = PropData.Instance.GetHp(propLevel);
+                propId = (int)propType;
+                float buffHp = PropData.Instance.GetHp(propId);
                 GameData.Instance.curHP += (int)(GameData.Instance.maxHP * buffHp / 100);
                 GameData.Instance.maxHP += (int)(GameData.Instance.maxHP * buffHp / 100);
                 UIGamePanel.instance.HPUIChange();
@@ -32,8 +32,8 @@ public class UIDataManager : SingletonNoMono<UIDataManager>
             }
             case EnumDataDef.PropType.MpProp:
             {
-                propLevel = (int)propType;
-                float buffMp = PropData.Instance.GetMp(propLevel);
+                propId = (int)propType;
+                float buffMp = PropData.Instance.GetMp(propId);
                 GameData.Instance.curMP += (int)(GameData.Instance.maxMP * buffMp / 100);
                 GameData.Instance.maxMP += (int)(GameData.Instance.maxMP * buffMp / 100);
                 UIGamePanel.instance.MPUIChange();
@@ -41,8 +41,8 @@ public class UIDataManager : SingletonNoMono<UIDataManager>
             }
             case EnumDataDef.PropType.Sprint1K:
             {
-                propLevel = (int)propType;
-                float buffSprint = PropData.Instance.GetTime(propLevel);
+                propId = (int)propType;
+                float buffSprint = PropData.Instance.GetTime(propId);
                 PlayerController.Instance.Sprint(DataCenter.Instance.GameData.dashRunSpeedMulti, buffSprint);
                 break;
             }

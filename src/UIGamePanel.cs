@@ -14,15 +14,15 @@ public class UIGamePanel : UIBoxBase {
     BattleSpaceUIPanel BattleSpaceUI;
 
     // 开始倒计时
-    Transform m_Num;
+    Transform m_CountdownDigits;
     int index;
     float resumeTime;
     float scale = 1.2f;
-    int AddCount;
+    int speedStepCount;
     // 游戏流失时间
 
-    int gameStartSecond;
-    int gameStartMinute;
+    int timeHundredths;
+    int timeSeconds;
     private float gamePlayTime;  //游戏游玩时间
     bool m_bFirstStart = true;
     /// <summary>
@@ -31,8 +31,8 @@ public class UIGamePanel : UIBoxBase {
     public override void Init() {
         base.Init();
         ImgDic["Effect_Img"].gameObject.SetActive(false);
-        EventTriggerListener.Get(ButtonDic["Attack_Btn"].gameObject).onDown = OnButtonDown_F;
-        EventTriggerListener.Get(ButtonDic["Jump_Btn"].gameObject).onDown = OnButtonDown_F;
+        EventTriggerListener.Get(ButtonDic["Attack_Btn"].gameObject).onDown = OnActionButtonDown;
+        EventTriggerListener.Get(ButtonDic["Jump_Btn"].gameObject).onDown = OnActionButtonDown;
         UI_Init();
         if (PlayerData.Instance.GameTempMaterials != null) {
             PlayerData.Instance.GameTempMaterials.Clear();
@@ -47,7 +47,7 @@ public class UIGamePanel : UIBoxBase {
         SingletonNoMono<BindingWatcher>.Instance.Watch(BindingDataBase.ClassType.IsBattleSpace, IntoBattleSpaceHandler);
     }
 
-    void OnButtonDown_F(GameObject go) {
+    void OnActionButtonDown(GameObject go) {
         if (go.name == "Attack_Btn") {
             PanelAnimationUtil.PlayShowAnimation_Game(ButtonDic[go.name].transform, ButtonDic[go.name].transform.name);
             // The attack press ends the tutorial only while it is at the attack step.
@@ -120,8 +120,8 @@ public class UIGamePanel : UIBoxBase {
         }
     }
     void UI_Init() {
-        // Resetting AddCount lets the speed steps begin again from the base for a new run.
-        AddCount = 0;
+        // Resetting speedStepCount lets the speed steps begin again from the base for a new run.
+        speedStepCount = 0;
         PlayerData.Instance.VictoryPanel_flag = false;
         GameData gameData = DataCenter.Instance.GameData;
         TxtDic["ScoreNum_Txt"].text = gameData.CurCredit.ToString();
@@ -173,10 +173,10 @@ public class UIGamePanel : UIBoxBase {
         TxtDic["Distance_Txt"].text = GameData.Instance.distance.ToString() + "m";
 
         if (DataCenter.Instance.PlayerData.curGameMode == EnumDataDef.GameMode.Classic) {
-            // Adds 20 speed once per full 5000 m; AddCount records how many steps are done, for
+            // Adds 20 speed once per full 5000 m; speedStepCount records how many steps are done, for
             // example 10200 m means 2 steps.
-            if (GameData.Instance.distance / 5000 > AddCount) {
-                AddCount++;
+            if (GameData.Instance.distance / 5000 > speedStepCount) {
+                speedStepCount++;
                 GameData.Instance.origRunSpeed += 20;
                 // The current speed is reset to the new base, so any temporary speed change ends
                 // at the step.
@@ -184,33 +184,33 @@ public class UIGamePanel : UIBoxBase {
             }
         }
         // The two fields hold whole seconds and hundredths; for 83.456 s the label reads "083:45".
-        gameStartSecond = (int)(gamePlayTime * 1000) % 1000 / 10;
-        gameStartMinute = (int)gamePlayTime;
-        TxtDic["Time_Txt"].text = gameStartMinute.ToString("D3") + ":" + gameStartSecond.ToString("D2");
+        timeHundredths = (int)(gamePlayTime * 1000) % 1000 / 10;
+        timeSeconds = (int)gamePlayTime;
+        TxtDic["Time_Txt"].text = timeSeconds.ToString("D3") + ":" + timeHundredths.ToString("D2");
     }
 
 
     public void StartNumFlash() {
-        m_Num = transform.FindChild("CountTimeNum");
+        m_CountdownDigits = transform.FindChild("CountTimeNum");
         index = 0;
         scale = 1.2f;
         // Real time is used so the countdown keeps running while the game is paused.
         resumeTime = Time.realtimeSinceStartup;
-        StartCoroutine(CancleNumFlash());
+        StartCoroutine(ResumeCountdown());
     }
-    IEnumerator CancleNumFlash() {
+    IEnumerator ResumeCountdown() {
         // Each child digit is shown in turn and shrinks by 0.025 every 0.1 s from 1.2 until it
         // drops below 1, which takes about 0.9 s per digit; then a sound plays and the next digit
         // starts.
-        while (index < m_Num.childCount) {
+        while (index < m_CountdownDigits.childCount) {
             if (Time.realtimeSinceStartup > resumeTime + 0.1) {
                 resumeTime = Time.realtimeSinceStartup;
-                m_Num.GetChild(index).gameObject.SetActive(true);
-                m_Num.GetChild(index).localScale = new Vector3(scale, scale, scale);
+                m_CountdownDigits.GetChild(index).gameObject.SetActive(true);
+                m_CountdownDigits.GetChild(index).localScale = new Vector3(scale, scale, scale);
                 scale -= 0.025f;
                 if (scale < 1f) {
                     SingletonNoMono<AudioManager>.Instance.PlayAudio(EnumDataDef.AUDIO.Reciprocal);
-                    m_Num.GetChild(index).gameObject.SetActive(false);
+                    m_CountdownDigits.GetChild(index).gameObject.SetActive(false);
                     scale = 1.2f;
                     index++;
                 }
