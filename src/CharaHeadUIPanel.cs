@@ -9,12 +9,12 @@ public class CharaHeadUIPanel : UIBoxBase {
         base.Init();
 
         CharUI_Init();
-        SingletonNoMono<BindingWatcher>.Instance.Watch(BindingDataBase.ClassType.PlayeData, (CyMessageDelegate<object>)OnUpdateHeadInfo);
+        SingletonNoMono<BindingWatcher>.Instance.Watch(BindingDataBase.ClassType.PlayeData, OnUpdateHeadInfo);
     }
 
     public override void Hide() {
         base.Hide();
-        SingletonNoMono<BindingWatcher>.Instance.UnWatch(BindingDataBase.ClassType.PlayeData, (CyMessageDelegate<object>)OnUpdateHeadInfo);
+        SingletonNoMono<BindingWatcher>.Instance.UnWatch(BindingDataBase.ClassType.PlayeData, OnUpdateHeadInfo);
     }
 
     protected override void ShowAnimation() { 

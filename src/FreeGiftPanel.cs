@@ -39,7 +39,7 @@ public class FreeGiftPanel : UIBoxBase, IPurchase
     public override void Show()
     {
         DG.Tweening.DOTween.Kill("FreeGiftTran");
-        // The same unscaled-time tween as the show, keyed by its own id.
+        // Slides in on unscaled time, as ChongGuanPanel does, under its own id "FreeGiftTran".
         transform.DOLocalMove(v3ShowPos, 0.3f).SetEase(Ease.OutBack).SetUpdate(true).SetUpdate(true).SetId("FreeGiftTran");
     }
 

@@ -8,10 +8,10 @@ public class IconItemPanel : IconItemSPanel  {
     public override void Init()
     {
         base.Init();
-        EventTriggerListener.Get(this.transform.gameObject).onUp = OnBtnDownHandler;
+        EventTriggerListener.Get(this.transform.gameObject).onUp = ShowGoodDescription;
     }
 
-    void OnBtnDownHandler(GameObject go)
+    void ShowGoodDescription(GameObject go)
     {
         AlertData adata = new AlertData();
         adata.AlertType = EnumDataDef.AlertType.GoodDes;

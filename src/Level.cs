@@ -19,7 +19,7 @@ public class Level : MonoBehaviour {
 	public Sprite UnlockImage;
 	public Sprite LockImage;
 	private Image ShowImage;
-	private int m_startNum;
+	private int m_starNum;
 	private GameObject branches;
 
 	private int curUnlockPass = 1;
@@ -27,18 +27,18 @@ public class Level : MonoBehaviour {
 
 	void Awake() {
 		ShowImage = this.GetComponent<Image>();
-		GameObject tmp = null;
+		GameObject star = null;
 		// All children looked up here must exist in the prefab, since each lookup is dereferenced
 		// straight away.
 		UnlockKey = transform.FindChild ("UnlockKey").gameObject;
 		UnlockKeyNum = UnlockKey.transform.FindChild ("Num").GetComponent (typeof(Text)) as Text;
 		branches = transform.Find ("Branches").gameObject;
-		tmp = this.transform.FindChild("StarImg_0").gameObject;
-		m_lStars.Add(tmp);
-		tmp = this.transform.FindChild ("StarImg_1").gameObject;
-		m_lStars.Add (tmp);
-		tmp = this.transform.FindChild ("StarImg_2").gameObject;
-		m_lStars.Add (tmp);
+		star = this.transform.FindChild("StarImg_0").gameObject;
+		m_lStars.Add(star);
+		star = this.transform.FindChild ("StarImg_1").gameObject;
+		m_lStars.Add (star);
+		star = this.transform.FindChild ("StarImg_2").gameObject;
+		m_lStars.Add (star);
 		m_tLevelName = transform.FindChild("LevelNameText").GetComponent<Text>();
 		m_BtnLevel = this.GetComponent<Button> ();
 		this.GetComponent <Image>().SetNativeSize();
@@ -74,7 +74,7 @@ public class Level : MonoBehaviour {
 		m_iIndex = i;
 		// PassInfo[i] is the star count for level i; -1 means not yet played, and 0 to 3 stars are
 		// shown.
-		m_startNum = DataCenter.Instance.PlayerData.PassInfo [i];
+		m_starNum = DataCenter.Instance.PlayerData.PassInfo [i];
 		curUnlockPass = DataCenter.Instance.PlayerData.curUnlockPass;
 		m_bLocked = LevelPassData.Instance.GetUnlock (i);
 		// A key-locked level shows its key cost only once it is within the unlocked range, and the
@@ -84,7 +84,7 @@ public class Level : MonoBehaviour {
 			// needProps[1].
 			string[] needProps = LevelPassData.Instance.GetUnlockConsumptionItem (i).Split (':');
 			UnlockKeyNum.text = "x " + needProps [1];
-			UnlockKey.SetActive (m_startNum < 0);
+			UnlockKey.SetActive (m_starNum < 0);
 		}
 		SetLevelIndex (i);
 
@@ -96,10 +96,10 @@ public class Level : MonoBehaviour {
 		}
 
 		// With stars 2, branches and stars 0 and 1 show and star 2 stays hidden.
-		branches.SetActive (m_startNum > 0);
-		m_lStars [0].SetActive (0 < m_startNum);
-		m_lStars [1].SetActive (1 < m_startNum);
-		m_lStars [2].SetActive (2 < m_startNum);
+		branches.SetActive (m_starNum > 0);
+		m_lStars [0].SetActive (0 < m_starNum);
+		m_lStars [1].SetActive (1 < m_starNum);
+		m_lStars [2].SetActive (2 < m_starNum);
 	}
 
 	private void BTN_OpenLevelInfo_OnClick(GameObject go)

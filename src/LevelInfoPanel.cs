@@ -13,16 +13,16 @@ public class LevelInfoPanel : UIBoxBase {
 	private List<Transform> m_lDropItemTrans;
 
 	private List<GoodDataStruct> goodDataList;
-	private string context = string.Empty;
+	private string conditionText = string.Empty;
 	private int curGameLevel;
 
-	private ParticleSystem bParticle;
+	private ParticleSystem beginParticle;
 	private GameObject EventGameObject;
 
 	public override void OnCreate()
 	{
 		base.OnCreate();
-        bParticle = transform.Find("BeginBtn_Btn/Begin_Effect/E_P_guanka_0057").GetComponent<ParticleSystem>();
+        beginParticle = transform.Find("BeginBtn_Btn/Begin_Effect/E_P_guanka_0057").GetComponent<ParticleSystem>();
 		EventGameObject = GameObject.Find ("EventSystem");
 	}
 
@@ -42,7 +42,7 @@ public class LevelInfoPanel : UIBoxBase {
 		m_lDropItemTrans.Add (transform.Find ("DropRandomPanel/DropItem_List/DropItem002/PropImg002_Btn"));
 		m_lDropItemTrans.Add (transform.Find ("DropRandomPanel/DropItem_List/DropItem003/PropImg003_Btn"));
 		m_lDropItemTrans.Add (transform.Find ("DropRandomPanel/DropItem_List/DropItem004/PropImg004_Btn"));
-        bParticle.gameObject.SetActive(false);
+        beginParticle.gameObject.SetActive(false);
 		SingletonNoMono<AudioManager>.Instance.PlayAudio(EnumDataDef.AUDIO.Prompt);
 		UIInfo_Init();
 	}
@@ -78,15 +78,15 @@ public class LevelInfoPanel : UIBoxBase {
 		TxtDic["Begin_Txt"].text = LevelPassData.Instance.GetConsumeEnergy(curGameLevel).ToString();
 		TxtDic["PlayLevelTimeCount_Txt"].text = "挑战次数:今天剩余<color=yellow>" + PlayerData.Instance.ChallengeTimesInfo[curGameLevel] + "</color>次";
 
-		// A condition icon shows only when its text is not empty, which includes configs whose
-		// types are all unknown.
+		// A condition icon shows only when its text is not empty. One entry of unknown
+		// type gives empty text; several give newlines, so the icon shows even if none of their types is known.
 		ImgDic["Image2.1_Img"].gameObject.SetActive(!(TxtDic["PassCondInfo2_Txt"].text.Equals(string.Empty)));
 		ImgDic["Image3.1_Img"].gameObject.SetActive(!(TxtDic["PassCondInfo3_Txt"].text.Equals(string.Empty)));
 
-		// With no attempts left, the reset button shows the diamond price from Diagond_Fun.
+		// With no attempts left, the reset button shows the diamond price from GetResetDiamondCost.
 		if (PlayerData.Instance.ChallengeTimesInfo[curGameLevel] <= 0){
 			ButtonDic["Reset_Btn"].gameObject.SetActive(true);
-			TxtDic["diagond_Txt"].text = Diagond_Fun() + "重置";
+			TxtDic["diagond_Txt"].text = GetResetDiamondCost() + "重置";
 		}else{
 			ButtonDic["Reset_Btn"].gameObject.SetActive(false);
 		}
@@ -115,7 +115,7 @@ public class LevelInfoPanel : UIBoxBase {
 	/// The reset price is read from "9:amount"; any other form gives "0", which makes the reset
 	/// free.
 	/// </summary>
-	public string Diagond_Fun(){
+	public string GetResetDiamondCost(){
 		string [] resetConsume = LevelPassData.Instance.GetResetConsume(curGameLevel).Split(':');
 		if (resetConsume.Length == 2 && resetConsume[0] == "9") {
 			return resetConsume[1]; 
@@ -142,7 +142,7 @@ public class LevelInfoPanel : UIBoxBase {
             ShowTips(UILanguage.Challenge_Tip);
             return;
 		}
-        bParticle.gameObject.SetActive(true);
+        beginParticle.gameObject.SetActive(true);
 		Invoke("BeginBtnEffect_Function",1.0f);
 	}
 	/// <summary>
@@ -153,7 +153,7 @@ public class LevelInfoPanel : UIBoxBase {
 		// The attempt count drops by one per start, and it is checked at 1 or more before this
 		// runs.
 		PlayerData.Instance.ChallengeTimesInfo [curGameLevel] -= 1;
-		bParticle.gameObject.SetActive(false);
+		beginParticle.gameObject.SetActive(false);
 		SingletonNoMono<AudioManager>.Instance.PlayAudio(EnumDataDef.AUDIO.Button4);
 		SingletonNoMono<UIManager_old>.Instance.HideUI(EnumDataDef.UI_NAME.SelectPanel);
 		// The EventSystem is turned back on here after input was blocked during the delay.
@@ -185,14 +185,14 @@ public class LevelInfoPanel : UIBoxBase {
 			}
 			//开始按钮特效
 			EventGameObject.gameObject.SetActive (false);
-            bParticle.gameObject.SetActive(true);
-			PlayerData tempPlayerData = DataCenter.Instance.PlayerData;	
+            beginParticle.gameObject.SetActive(true);
+			PlayerData playerData = DataCenter.Instance.PlayerData;	
 			// Energy is taken at press time, before the delayed scene load.
-			tempPlayerData.AddOrMinusPhysics(EnumDataDef.ValueOperType.Minus, LevelPassData.Instance.GetConsumeEnergy(curGameLevel));	
-			tempPlayerData.PerfectAttackCount = 0;
-			tempPlayerData.curGameMode = EnumDataDef.GameMode.Chase;
+			playerData.AddOrMinusPhysics(EnumDataDef.ValueOperType.Minus, LevelPassData.Instance.GetConsumeEnergy(curGameLevel));	
+			playerData.PerfectAttackCount = 0;
+			playerData.curGameMode = EnumDataDef.GameMode.Chase;
 			// The player data is assigned back, as in the reset branch.
-			DataCenter.Instance.PlayerData = tempPlayerData;	
+			DataCenter.Instance.PlayerData = playerData;	
 			Invoke("BeginBtnEffect_Function",1.0f);
 			MonoSingleton<TutorialManager>.Instance.StartNextTutorial(ETutorialStep.StartJump);
 		} else if (go.name == "Close_Btn"){ // 取消按钮
@@ -214,13 +214,13 @@ public class LevelInfoPanel : UIBoxBase {
 				SingletonNoMono<GiftManager>.Instance.ShowZomBillGift ();
 			}
 		}else if (go.name == "Reset_Btn"){ // 是否重置挑战次数
-			// Diagond_Fun is parsed twice; both reads must give the same price.
-			if (DataCenter.Instance.PlayerData.DiamondNum >= int.Parse (Diagond_Fun ())) {
-				PlayerData tempPlayerData = DataCenter.Instance.PlayerData;
-				DataCenter.Instance.PlayerData.DiamondNum -= int.Parse(Diagond_Fun ());
+			// GetResetDiamondCost is parsed twice; both reads must give the same price.
+			if (DataCenter.Instance.PlayerData.DiamondNum >= int.Parse (GetResetDiamondCost ())) {
+				PlayerData playerData = DataCenter.Instance.PlayerData;
+				DataCenter.Instance.PlayerData.DiamondNum -= int.Parse(GetResetDiamondCost ());
 				// The reset sets attempts back to the level's full daily count, not one more.
 				DataCenter.Instance.PlayerData.ChallengeTimesInfo[curGameLevel] = LevelPassData.Instance.GetChallengeTimes(curGameLevel);
-				DataCenter.Instance.PlayerData = tempPlayerData;
+				DataCenter.Instance.PlayerData = playerData;
 			} else {
 				SingletonNoMono<UIManager_old>.Instance.ShowUI (EnumDataDef.UI_NAME.ShopPanel);
 			}
@@ -243,36 +243,36 @@ public class LevelInfoPanel : UIBoxBase {
 	/// <returns>The show condition text.</returns>
 	/// <param name="condition">Condition.</param>
 	private string MakeShowConditionText(string condition){
-		context = string.Empty;
-		string[] condition1 =  condition.Split('|');
-		for (int i = 0; i < condition1.Length; i++) {
+		conditionText = string.Empty;
+		string[] entries =  condition.Split('|');
+		for (int i = 0; i < entries.Length; i++) {
 			// A newline goes in before every entry after the first, even skipped ones, so
 			// "1:5|x|3:9" leaves a blank middle line.
 			if (i > 0) {
-				context = context + "\n";
+				conditionText = conditionText + "\n";
 			}
-			if (!string.IsNullOrEmpty(condition1[i])) {
-                string[] condition2 = condition1[i].Split(':');
+			if (!string.IsNullOrEmpty(entries[i])) {
+                string[] fields = entries[i].Split(':');
                 int eType = -1;
                 int iCount = -1;
-                if (condition2.Length >= 2 && int.TryParse(condition2[0], out eType) && int.TryParse(condition2[1], out iCount))
+                if (fields.Length >= 2 && int.TryParse(fields[0], out eType) && int.TryParse(fields[1], out iCount))
                 {
                     switch (eType)
                     {
                         case 1:
-                            context = context + "至少杀怪<color=yellow>" + iCount + "</color>只";
+                            conditionText = conditionText + "至少杀怪<color=yellow>" + iCount + "</color>只";
                             break;
                         case 2:
-                            context = context + "至少收集材料<color=yellow>" + iCount + "</color>个";
+                            conditionText = conditionText + "至少收集材料<color=yellow>" + iCount + "</color>个";
                             break;
                         case 3:
-                            context = context + "至少得分<color=yellow>" + iCount + "</color>分";
+                            conditionText = conditionText + "至少得分<color=yellow>" + iCount + "</color>分";
                             break;
                     }
                 }
 			}
 		}
-		return context;
+		return conditionText;
 	}
 
 
@@ -285,22 +285,22 @@ public class LevelInfoPanel : UIBoxBase {
 			return;
 		}
         string[] dropItemArray = dropItem.Split('|');
-        int msg = -1;
+        int itemId = -1;
 		// If there are more drops than the four slots, the loop does nothing and no slot is
 		// filled.
 		for (int i = 0; i < dropItemArray.Length && dropItemArray.Length <= m_lDropItemTrans.Count; i++) {
 			m_lDropItemTrans[i].parent.gameObject.SetActive(true);
-			string[] condition2 =  dropItemArray[i].Split(':');
-            if (condition2.Length >= 2 && int.TryParse(condition2[0], out msg))
+			string[] itemFields =  dropItemArray[i].Split(':');
+            if (itemFields.Length >= 2 && int.TryParse(itemFields[0], out itemId))
             {
-                Transform tm = m_lDropItemTrans[i].Find("Icon_Img");
-                GoodDataStruct tmp = new GoodDataStruct();
-                tmp.Id = i;
+                Transform icon = m_lDropItemTrans[i].Find("Icon_Img");
+                GoodDataStruct goodData = new GoodDataStruct();
+                goodData.Id = i;
                 // The item id comes from the first field, and that id is also what AlertUI shows.
-                tmp.Num = int.Parse(condition2[0]);
-                goodDataList.Add(tmp);
-                tm.GetComponent<Image>().overrideSprite = GetSpriteByID(condition2[0]);
-                tm.GetComponentInChildren<Text>().text = string.Empty;
+                goodData.Num = int.Parse(itemFields[0]);
+                goodDataList.Add(goodData);
+                icon.GetComponent<Image>().overrideSprite = GetSpriteByID(itemFields[0]);
+                icon.GetComponentInChildren<Text>().text = string.Empty;
             }
 		}
 		// Slots beyond the drop count are hidden by their parent; a filled slot turns its parent on again.

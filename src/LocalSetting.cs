@@ -85,7 +85,7 @@ public class LocalSetting
 	public string lastOfflineTime { get; set; }//最后离线时间
 
 	public int SelecCorrect { get; set; }//选中 职业(初始职业)
-	public Dictionary<int, int> RoleIdDic { get; set; }//现有职业映射 Key-职业名 Value-初始ID  Name=roleId
+	public Dictionary<int, int> RoleIdDic { get; set; }//现有职业映射 Key-职业号 Value-初始ID  Name=roleId
 	public Dictionary<int, int> RoleLVInfo { get; set; }//所有职业等级Key-职业号 Value-详细 Name=rankInfo
 	public int curRoleID { get; set; }//当前 选中角色ID
 	

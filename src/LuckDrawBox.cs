@@ -6,12 +6,12 @@ using UnityEngine;
 public class LuckDrawBox : MonoBehaviour
 {
 
-    private Transform m_tCard;
+    private Transform m_tLuckDrawBtn;
 
 	void Awake ()
 	{
 
-	    m_tCard = transform.Find("LuckDraw_Btn");
+	    m_tLuckDrawBtn = transform.Find("LuckDraw_Btn");
 	}
 	
 	void Start () {

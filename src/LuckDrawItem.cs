@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Stub for one draw entry; the two config strings start empty and nothing shown reads them.
+/// One draw entry with no behaviour; the two config strings start empty and nothing reads them.
 /// </summary>
 public class LuckDrawItem : MonoBehaviour
 {

@@ -81,18 +81,18 @@ public class LuckDrawPanel : UIBoxBase, IPurchase
         GetRewardBtn = transform.Find("GetReward_Btn").gameObject;
         //奖励牌子
         GameObject BtnClose = transform.Find("Close_Btn").gameObject;
-        GameObject BtnDraw10 = transform.Find("LuckDrawItem_1/LuckDrawBtn1").gameObject;
-        GameObject BtnDraw01 = transform.Find("LuckDrawItem_2/LuckDrawBtn2").gameObject;
-        GameObject BtnDraw003 = transform.Find("LuckDrawItem_3/LuckDrawBtn3").gameObject;
-        GameObject Reward10 = transform.Find("LuckDrawItem_1/AwardBGImg1").gameObject;
-        GameObject Reward01 = transform.Find("LuckDrawItem_2/AwardBGImg2").gameObject;
-        GameObject Reward003 = transform.Find("LuckDrawItem_3/AwardBGImg3").gameObject;
-        EventTriggerListener.Get(Reward10).onClick = OnClickDraw;
-        EventTriggerListener.Get(Reward01).onClick = OnClickDraw;
-        EventTriggerListener.Get(Reward003).onClick = OnClickDraw;
-        EventTriggerListener.Get(BtnDraw10).onClick = OnClickDraw;
-        EventTriggerListener.Get(BtnDraw01).onClick = OnClickDraw;
-        EventTriggerListener.Get(BtnDraw003).onClick = OnClickDraw;
+        GameObject drawBtn1 = transform.Find("LuckDrawItem_1/LuckDrawBtn1").gameObject;
+        GameObject drawBtn2 = transform.Find("LuckDrawItem_2/LuckDrawBtn2").gameObject;
+        GameObject drawBtn3 = transform.Find("LuckDrawItem_3/LuckDrawBtn3").gameObject;
+        GameObject awardImg1 = transform.Find("LuckDrawItem_1/AwardBGImg1").gameObject;
+        GameObject awardImg2 = transform.Find("LuckDrawItem_2/AwardBGImg2").gameObject;
+        GameObject awardImg3 = transform.Find("LuckDrawItem_3/AwardBGImg3").gameObject;
+        EventTriggerListener.Get(awardImg1).onClick = OnClickDraw;
+        EventTriggerListener.Get(awardImg2).onClick = OnClickDraw;
+        EventTriggerListener.Get(awardImg3).onClick = OnClickDraw;
+        EventTriggerListener.Get(drawBtn1).onClick = OnClickDraw;
+        EventTriggerListener.Get(drawBtn2).onClick = OnClickDraw;
+        EventTriggerListener.Get(drawBtn3).onClick = OnClickDraw;
         EventTriggerListener.Get(BtnClose).onClick = OnButtonDown;
         EventTriggerListener.Get(GetRewardBtn).onClick = OnButtonDown;
         RewardMask = transform.Find("RewardMask").gameObject;
@@ -103,19 +103,19 @@ public class LuckDrawPanel : UIBoxBase, IPurchase
         //--------------------------
         Transform LuckDraw1Tran = transform.Find("LuckDrawItem_1");
         FreeCostTxt = (UnityEngine.UI.Text)LuckDraw1Tran.Find("Cost_Img/Cost_Txt").GetComponent(typeof(UnityEngine.UI.Text));
-        FreeLuckDraw1Txt = (UnityEngine.UI.Text)BtnDraw10.transform.Find("Text").GetComponent(typeof(UnityEngine.UI.Text));
+        FreeLuckDraw1Txt = (UnityEngine.UI.Text)drawBtn1.transform.Find("Text").GetComponent(typeof(UnityEngine.UI.Text));
         FreeTag = LuckDraw1Tran.Find("FreeTag").gameObject;
         FreeTimeLeftTxt = LuckDraw1Tran.Find("TimeLeftTxt").GetComponent(typeof(UnityEngine.UI.Text)) as UnityEngine.UI.Text;
         //-----------------------
         for (int i = 0; i < 10; i++)
         {
-            item tempItem = new item();
+            item slot = new item();
             StringBuilder str = new StringBuilder();
             str.AppendFormat("Item{0}", i);
             UnityEngine.UI.Image itemImg = ItemContainer.transform.Find(str.ToString()).GetComponent(typeof(UnityEngine.UI.Image)) as UnityEngine.UI.Image;
-            tempItem.img = itemImg;
-            tempItem.txt = itemImg.transform.Find("Num").GetComponent(typeof(UnityEngine.UI.Text)) as UnityEngine.UI.Text;
-            itemList.Add(tempItem);
+            slot.img = itemImg;
+            slot.txt = itemImg.transform.Find("Num").GetComponent(typeof(UnityEngine.UI.Text)) as UnityEngine.UI.Text;
+            itemList.Add(slot);
         }
         gameObject.SetActive(true);
 
@@ -208,7 +208,7 @@ public class LuckDrawPanel : UIBoxBase, IPurchase
             FreeLuckDraw1Txt.text = "免费探宝";
             FreeTag.SetActive(true);
             // Loops forever with -1, so the tag keeps shaking while it is visible.
-            Tweener t = FreeTag.transform.DOShakePosition(2f, 10f, 10, 90f, false).SetAutoKill(true).SetLoops(-1, LoopType.Incremental);
+            FreeTag.transform.DOShakePosition(2f, 10f, 10, 90f, false).SetAutoKill(true).SetLoops(-1, LoopType.Incremental);
             FreeTimeLeftTxt.gameObject.SetActive(false);
         }
 
@@ -340,18 +340,17 @@ public class LuckDrawPanel : UIBoxBase, IPurchase
         // Weighted pick: rand falls in [1, total]. Each reward owns the range (start,
         // start+randNum]. Example: weights 5,3,2 with rand 6 picks the second entry.
         int rand = UnityEngine.Random.Range(1, LotterySystemData.Instance.GetAllRandom(id) + 1);
-        List<LuckDrawStruct> mRewardList = new List<LuckDrawStruct>();
-        mRewardList = LotterySystemData.Instance.GetLotteryReward(id);
-        int tempStart = 0;
+        List<LuckDrawStruct> mRewardList = LotterySystemData.Instance.GetLotteryReward(id);
+        int rangeStart = 0;
         for (int i = 0; i < mRewardList.Count; i++)
         {
             // At most one entry matches; if the weights sum below the total, nothing is granted
             // and the slot keeps its old icon.
-            if (rand > tempStart && rand <= tempStart + mRewardList[i].randNum)
+            if (rand > rangeStart && rand <= rangeStart + mRewardList[i].randNum)
             {
                 GetReward(mRewardList[i].id, mRewardList[i].num, index);
             }
-            tempStart = tempStart + mRewardList[i].randNum;
+            rangeStart = rangeStart + mRewardList[i].randNum;
         }
 
 

@@ -86,7 +86,7 @@ public class PausePanel : UIBoxBase
     {
         GameController.instance.GameReset();
 
-        // Classic mode returns to the main screen; every other mode returns to mode selection.
+        // Classic mode returns to the main screen; every other mode returns to the level map.
         if (DataCenter.Instance.PlayerData.curGameMode == EnumDataDef.GameMode.Classic)
         {
             MonoSingleton<GameSceneManager>.Instance.LoadScene("MainScreen");

@@ -15,7 +15,7 @@ public class PlayerData
     public int maxRoleLevel; //角色最大等级
 
     public int SelecCorrect { get; set; } //选择修正角色
-    public Dictionary<int, int> RoleIdDic{ get; set; } //选择修正角色
+    public Dictionary<int, int> RoleIdDic{ get; set; } //已拥有的角色 Key-角色号 Value-初始角色ID
     public Dictionary<int ,int> RoleLVInfo { get; set; } //角色等级
     public int curRoleID { get; set; }
 
@@ -192,18 +192,18 @@ public class PlayerData
             // DateTime.Parse throws FormatException if the stored time string cannot be parsed.
             TimeSpan tSpan = DateTime.Now - DateTime.Parse(lastOfflineTime);
             int mins = (int)tSpan.TotalMinutes;
-            int secs = (int)tSpan.Seconds;
-            int num = SystemConfig.Instance.PhysicalNum;
-            num += mins / 5;
-            if (num >= 10)
+            int secs = tSpan.Seconds;
+            int newPhysicalNum = SystemConfig.Instance.PhysicalNum;
+            newPhysicalNum += mins / 5;
+            if (newPhysicalNum >= 10)
             {
-                num = 10;
+                newPhysicalNum = 10;
             }
             else
             {
                 this.PhysicalTime = DateTime.Now.AddSeconds(300 - 60 * (mins % 5) - secs);
             }
-            PhysicalNum = num;
+            PhysicalNum = newPhysicalNum;
 
         }
         else
@@ -235,32 +235,32 @@ public class PlayerData
         // KeyNotFoundException.
         if (PassInfo.Count < maxPass)
         {
-            Dictionary<int, int> temp = new Dictionary<int, int>();
+            Dictionary<int, int> newPassInfo = new Dictionary<int, int>();
             for (int i = 1; i <= maxPass; i++)
             {
-                temp.Add(i, -1);
+                newPassInfo.Add(i, -1);
             }
             for (int i = 1; i <= PassInfo.Count; i++)
             {
-                temp[i] = PassInfo[i];
+                newPassInfo[i] = PassInfo[i];
             }
             PassInfo.Clear();
-            PassInfo = temp;
+            PassInfo = newPassInfo;
 
         }
         else if (PassInfo.Count > maxPass)
         {
-            Dictionary<int, int> temp = new Dictionary<int, int>();
+            Dictionary<int, int> newPassInfo = new Dictionary<int, int>();
             for (int i = 1; i <= maxPass; i++)
             {
-                temp.Add(i, -1);
+                newPassInfo.Add(i, -1);
             }
             for (int i = 1; i <= maxPass; i++)
             {
-                temp[i] = PassInfo[i];
+                newPassInfo[i] = PassInfo[i];
             }
             PassInfo.Clear();
-            PassInfo = temp;
+            PassInfo = newPassInfo;
         }
         #endregion
 
@@ -491,14 +491,14 @@ public class PlayerData
 
         curGameLevel = 1;
         maxPass = LevelPassData.Instance.GetDataRow();
-        Dictionary<int, int> temp1 = new Dictionary<int, int>();
-        temp1.Clear();
+        Dictionary<int, int> newPassInfo = new Dictionary<int, int>();
+        newPassInfo.Clear();
         for (int i = 1; i <= maxPass; i++)
         {
-            temp1.Add(i, -1);
+            newPassInfo.Add(i, -1);
         }
 
-        PassInfo = temp1;
+        PassInfo = newPassInfo;
         curUnlockPass = 1;
 
         ShouChong = false;

@@ -63,9 +63,9 @@ public class ScrollRectControl : UIBoxBase,IDragHandler
     void Update () {
 		// The background moves from 414 at the left end to -439 at the right; it stops updating
 		// outside ±414, so it stays put near the right end.
-		Vector3 vector = Vector3.right*(414f-scrollRect.horizontalNormalizedPosition*853f);
-		if (vector.x < 414f && vector.x > -414f) {
-			BG.localPosition = vector;
+		Vector3 bgPos = Vector3.right*(414f-scrollRect.horizontalNormalizedPosition*853f);
+		if (bgPos.x < 414f && bgPos.x > -414f) {
+			BG.localPosition = bgPos;
 		}
     }
 

@@ -3,7 +3,7 @@ using UnityEngine.UI;
 
 public class SelectPanel : UIBoxBase
 {
-	private ScrollRectControl ScrollRect;
+	private ScrollRectControl scrollRectControl;
 	public override void Init()
     {
         base.Init();
@@ -11,8 +11,8 @@ public class SelectPanel : UIBoxBase
 		SingletonNoMono<BindingWatcher>.Instance.Watch(BindingDataBase.ClassType.PlayeData, 	OnPlayerDataHandler);
 
 		// The scroll view is built through its own Init and must be under LevelPanel/ScrollView.
-		ScrollRect = transform.Find ("LevelPanel").Find ("ScrollView").GetComponent<ScrollRectControl> ();
-		ScrollRect.Init ();
+		scrollRectControl = transform.Find ("LevelPanel").Find ("ScrollView").GetComponent<ScrollRectControl> ();
+		scrollRectControl.Init ();
     }
 
     
@@ -33,8 +33,8 @@ public class SelectPanel : UIBoxBase
         base.Hide();
 		SingletonNoMono<BindingWatcher>.Instance.UnWatch(BindingDataBase.ClassType.PlayeData, 	OnPlayerDataHandler);
 		// Hiding this panel also hides the map, so that the map's data watch is removed too.
-		if (ScrollRect != null) {
-			ScrollRect.Hide ();
+		if (scrollRectControl != null) {
+			scrollRectControl.Hide ();
 		}
     }
 

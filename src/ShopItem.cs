@@ -24,7 +24,7 @@ public class ShopItem : MonoBehaviour
 
     private Image ShowImage;
 
-    private int m_startNum;
+    private int m_starNum;
     private int m_bLocked;
     private int m_iIndex = 1;//关数
     //解锁数
@@ -72,7 +72,7 @@ public class ShopItem : MonoBehaviour
         // The index is 1-based and is also the key used for PassInfo and GetUnlock.
         m_iIndex = i; //在关卡列表中的下标，1开始
                       //状态
-        m_startNum = DataCenter.Instance.PlayerData.PassInfo[i];
+        m_starNum = DataCenter.Instance.PlayerData.PassInfo[i];
         //解锁
         curUnlockPass = DataCenter.Instance.PlayerData.curUnlockPass;
         //1锁定  0解锁
@@ -90,9 +90,9 @@ public class ShopItem : MonoBehaviour
         }
         // The star count maps to active stars. For example, 2 shows stars 0 and 1, while 0 or -1
         // shows none.
-        m_lStars[0].SetActive(0 < m_startNum);
-        m_lStars[1].SetActive(1 < m_startNum);
-        m_lStars[2].SetActive(2 < m_startNum);
+        m_lStars[0].SetActive(0 < m_starNum);
+        m_lStars[1].SetActive(1 < m_starNum);
+        m_lStars[2].SetActive(2 < m_starNum);
     }
 
     /// <summary>
@@ -108,7 +108,7 @@ public class ShopItem : MonoBehaviour
         {
             // A star value of -1 sends the player to the unlock prompt. This index is stored as
             // curUnlockPass before the panel opens.
-            if (m_startNum == -1)
+            if (m_starNum == -1)
             {
                 DataCenter.Instance.PlayerData.curUnlockPass = m_iIndex;
                 SingletonNoMono<UIManager_old>.Instance.ShowUI(UI_NAME.UnlockLevelPanel);

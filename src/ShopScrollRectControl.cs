@@ -68,9 +68,9 @@ public class ShopScrollRectControl : UIBoxBase
         }
     }
 
-    public void Recycle(Transform road)
+    public void Recycle(Transform item)
     {
-        pool.Despawn(road);
+        pool.Despawn(item);
     }
 
     public override void Hide()

@@ -17,7 +17,7 @@ public class ShowCharacterPanel : UIBoxBase
     //当前展示角色索引
     private int m_iCurRoleIndex = 0;
 
-    Transform RawImage;
+    Transform rawImageTrans;
 
     string modState;
 
@@ -36,11 +36,11 @@ public class ShowCharacterPanel : UIBoxBase
 
         gameObject.SetActive(true);
 
-        RawImage = transform.Find("RawImage");
+        rawImageTrans = transform.Find("RawImage");
 
         mShowCharUnit = new ShowCharacterUnit();
         // The character is previewed on the RawImage at 512x512.
-        mShowCharUnit.Init(RawImage.GetComponent<RawImage>(), 512, 512);
+        mShowCharUnit.Init(rawImageTrans.GetComponent<RawImage>(), 512, 512);
     }
 
     protected override void ShowAnimation()
@@ -66,8 +66,7 @@ public class ShowCharacterPanel : UIBoxBase
 
         if (pData != null)
         {
-            Vector3 pos = pData.Position;
-            RawImage.position = pos;
+            rawImageTrans.position = pData.Position;
             // modState must be set before SetShowRole, because it is passed on to the switch.
             modState = pData.modeState;
             depth = pData.depth;

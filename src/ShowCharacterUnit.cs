@@ -90,20 +90,20 @@ public class ShowCharacterUnit
         mCurrentShowObj = t.gameObject;
         mCurrentShowObj.SetActive(true);
 
-        Animator m_animator = mCurrentShowObj.GetComponent<Animator>();
+        Animator animator = mCurrentShowObj.GetComponent<Animator>();
 
         // A null state or "IsShow" plays the show pose facing the camera; any other state turns
         // the model sideways and sets that bool.
         if (modState != null && modState != "IsShow")
         {
-            m_animator.SetBool("IsShow", false);
-            m_animator.SetBool(modState, true);
-            m_animator.transform.eulerAngles = new Vector3(0, 90, 0);
+            animator.SetBool("IsShow", false);
+            animator.SetBool(modState, true);
+            animator.transform.eulerAngles = new Vector3(0, 90, 0);
         }
         else
         {
-            m_animator.SetBool("IsShow", true);
-            m_animator.transform.eulerAngles = new Vector3(0, 180, 0);
+            animator.SetBool("IsShow", true);
+            animator.transform.eulerAngles = new Vector3(0, 180, 0);
         }
 
     }

@@ -40,8 +40,8 @@ public class ShowRolePhoto : MonoBehaviour {
        if (!ltShowRoles.ContainsKey(id))
      	{
             // The prefab name comes from id * 100 + 1, so id 2 looks up 201.
-            GameObject prefabs = (GameObject)Resources.Load(string.Format("Prefabs/GameScene/Characters/{0}", RoleData.Instance.GetPrefabName(id * 100 + 1)));
-                actor = Instantiate(prefabs, Vector3.zero, Quaternion.Euler(0,180,0)) as GameObject;
+            GameObject prefab = (GameObject)Resources.Load(string.Format("Prefabs/GameScene/Characters/{0}", RoleData.Instance.GetPrefabName(id * 100 + 1)));
+                actor = Instantiate(prefab, Vector3.zero, Quaternion.Euler(0,180,0)) as GameObject;
                 actor.transform.SetParent(photo);
                 actor.transform.localRotation =  Quaternion.Euler(0, 180, 0);
                 actor.transform.localPosition = Vector3.zero;

@@ -12,14 +12,14 @@ public class SystemPanel : UIBoxBase
         base.Init();
         // Paired with UnWatch in Hide, so the handler stops refreshing images once the panel is
         // hidden.
-        SingletonNoMono<BindingWatcher>.Instance.Watch(BindingDataBase.ClassType.PlayeData, OnChangeSSystemettingHandler);
+        SingletonNoMono<BindingWatcher>.Instance.Watch(BindingDataBase.ClassType.PlayeData, OnChangeSystemSettingHandler);
         this.InitSystemSetting(DataCenter.Instance.PlayerData.SetSystemFlag);
     }
 
     public override void Hide()
     {
         base.Hide();
-        SingletonNoMono<BindingWatcher>.Instance.UnWatch(BindingDataBase.ClassType.PlayeData, OnChangeSSystemettingHandler);
+        SingletonNoMono<BindingWatcher>.Instance.UnWatch(BindingDataBase.ClassType.PlayeData, OnChangeSystemSettingHandler);
     }
 
     protected override void ShowAnimation()
@@ -64,18 +64,18 @@ public class SystemPanel : UIBoxBase
         PlayerData playerData = DataCenter.Instance.PlayerData;
         // XOR flips only bit 4 and keeps the others, e.g. flags 6 becomes 2.
         playerData.SetSystemFlag ^= 4;
-        this.OnChangeSSystemettingHandler(null);
+        this.OnChangeSystemSettingHandler(null);
     }
 
     private void OnAudioBGMClick( GameObject go)
     {
         PlayerData playerData = DataCenter.Instance.PlayerData;
         playerData.SetSystemFlag ^= 2;
-        this.OnChangeSSystemettingHandler(null);
+        this.OnChangeSystemSettingHandler(null);
         // This is read after the refresh above, so it shows the new state. The image is active
         // only while bit 2 is clear.
-        bool flag = ImgDic["AudioBGM_Img"].gameObject.activeInHierarchy;
-        if (!flag)
+        bool isMusicOff = ImgDic["AudioBGM_Img"].gameObject.activeInHierarchy;
+        if (!isMusicOff)
         {
             SingletonNoMono<AudioManager>.Instance.PlayAudio(EnumDataDef.AUDIO.PrimaryMenu);
         }
@@ -89,7 +89,7 @@ public class SystemPanel : UIBoxBase
     {
         PlayerData playerData = DataCenter.Instance.PlayerData;
         playerData.SetSystemFlag ^= 1;
-        this.OnChangeSSystemettingHandler(null);
+        this.OnChangeSystemSettingHandler(null);
     }
 
     private void OnAboutUsClick( GameObject go)
@@ -104,21 +104,21 @@ public class SystemPanel : UIBoxBase
         SingletonNoMono<UIManager_old>.Instance.HideUI(EnumDataDef.UI_NAME.SystemPanel);
     }
 
-    private void OnChangeSSystemettingHandler( object param)
+    private void OnChangeSystemSettingHandler( object param)
     {
         this.InitSystemSetting(DataCenter.Instance.PlayerData.SetSystemFlag);
         DataCenter.Instance.PlayerData.SaveConfigData();
     }
 
-    public void InitSystemSetting(int type)
+    public void InitSystemSetting(int flags)
     {
-        // (type & 4) < 1 holds only when the bit is clear. For example, type 4 hides the image and
-        // type 3 shows it.
-        this.ImgDic["AudioEffect_Img"].gameObject.SetActive((type & 4) < 1);
-        this.ImgDic["AudioBGM_Img"].gameObject.SetActive((type & 2) < 1);
+        // (flags & 4) < 1 holds only when the bit is clear. For example, flags 4 hides the image and
+        // flags 3 shows it.
+        this.ImgDic["AudioEffect_Img"].gameObject.SetActive((flags & 4) < 1);
+        this.ImgDic["AudioBGM_Img"].gameObject.SetActive((flags & 2) < 1);
         // Bit 1 swaps which sprite the up and down images use. SetNativeSize runs after each swap
         // so each image takes its new sprite's size.
-        if ((type & 1) > 0)
+        if ((flags & 1) > 0)
         {
             this.ImgDic["Imageup_Img"].overrideSprite = MonoSingleton<ImageManager>.Instance.GetImage("UI_BTN_M_caozuo_3");
             this.ImgDic["Imageup_Img"].SetNativeSize();

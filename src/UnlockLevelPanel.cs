@@ -297,7 +297,7 @@ public class UnlockLevelPanel : UIBoxBase
 
     private int DiamondNumConsume()
     {
-        int our_num = 0;
+        int diamondCost = 0;
 
         string itemInfos = LevelPassData.Instance.GetUnlockConsumptionItem(m_curUnlockPass);
 
@@ -321,18 +321,18 @@ public class UnlockLevelPanel : UIBoxBase
                 if (SingletonNoMono<UIDataManager>.Instance.GetPlayerGoodCount(goodType, id) <= num)
                 {
 
-                    int temp = SingletonNoMono<UIDataManager>.Instance.GetPlayerGoodCount(goodType, id);
-                    int tempMul = int.Parse(GoodData.Instance.GetPrice(id));
-                    our_num += (num - temp) * tempMul;
+                    int ownedCount = SingletonNoMono<UIDataManager>.Instance.GetPlayerGoodCount(goodType, id);
+                    int unitPrice = int.Parse(GoodData.Instance.GetPrice(id));
+                    diamondCost += (num - ownedCount) * unitPrice;
 
-                    Debug.Log("ConsumeTotal for=" + our_num + " temp=" + temp + " tempMul=" + tempMul);
+                    Debug.Log("ConsumeTotal for=" + diamondCost + " temp=" + ownedCount + " tempMul=" + unitPrice);
                 }
 
 
             }
 
         }
-        return our_num;
+        return diamondCost;
     }
 
     private bool PayUnlock()
